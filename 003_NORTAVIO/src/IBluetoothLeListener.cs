@@ -1,0 +1,9 @@
+using NORTAVIO.Internal;
+
+namespace NORTAVIO
+{
+	public interface IBluetoothLeListener
+	{
+		void onBluetoothLeEvent();
+	}
+}

@@ -1,0 +1,7 @@
+namespace NORTAVIO
+{
+	public interface IComDetListener
+	{
+		void onTryDetect(Connector connector);
+	}
+}

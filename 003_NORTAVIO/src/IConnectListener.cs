@@ -1,0 +1,11 @@
+using NORTAVIO.Internal;
+
+namespace NORTAVIO
+{
+	public interface IConnectListener
+	{
+		void onConnect(PeerInfo peerInfo);
+
+		void onDisconnect();
+	}
+}

@@ -1,0 +1,7 @@
+namespace NORTAVIO
+{
+	public interface IReaderListener
+	{
+		void onNewRequest();
+	}
+}

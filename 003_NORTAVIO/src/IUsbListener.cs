@@ -1,0 +1,7 @@
+namespace NORTAVIO
+{
+	public interface IUsbListener
+	{
+		void onUsbEvent();
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+using NORTAVIO.Internal;
+
+namespace NORTAVIO
+{
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	internal delegate void InternalOnDisConnectDelegate(IntPtr any);
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security;
+
+namespace NORTAVIO
+{
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	internal delegate void InternalOnNewRequestDelegate(IntPtr any);
+}

@@ -1,0 +1,9 @@
+using System;
+using System.Runtime.InteropServices;
+using NORTAVIO.Internal;
+
+namespace NORTAVIO
+{
+	[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+	internal delegate void InternalOnUdpEventDelegate(IntPtr any);
+}

@@ -1,0 +1,16 @@
+/*
+ * Holds SAM slot information: a validity flag, 30 inline slot bytes that are always marshalled in
+ * full, and a pointer-sized size field.
+ */
+using System;
+using System.Runtime.InteropServices;
+
+namespace NORTAVIO {
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = StructLayoutValues.StructPack)]
+    internal struct Native_NORTAVIO_ReaderInfo_SamInfo {
+        [MarshalAs(UnmanagedType.I1)] internal bool m_isValid;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        internal byte[] m_slotInfo;
+        internal UIntPtr /* nuint */ m_slotInfoSize;
+    }
+}
