@@ -195,122 +195,122 @@ namespace NORTAVIO {
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Icode1"/>
+        /// tag is <see cref="TransponderType.Icode1"/>
         /// </summary>
         public bool isIcode1() {
-            return internalTagItem.m_trType == (int)TrType.Icode1;
+            return internalTagItem.m_trType == (int)TransponderType.Icode1;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Iso15693"/>
+        /// tag is <see cref="TransponderType.Iso15693"/>
         /// </summary>
         internal static bool internalIsIso15693(ref Native_NORTAVIO_TagItem nativeTagItem) {
-            return nativeTagItem.m_trType == (int)TrType.Iso15693;
+            return nativeTagItem.m_trType == (int)TransponderType.Iso15693;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Iso15693"/>
+        /// tag is <see cref="TransponderType.Iso15693"/>
         /// </summary>
         public bool isIso15693() {
             return internalIsIso15693(ref internalTagItem);
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Iso14443A"/>
+        /// tag is <see cref="TransponderType.Iso14443A"/>
         /// </summary>
         public bool isIso14443A() {
-            return internalTagItem.m_trType == (int)TrType.Iso14443A;
+            return internalTagItem.m_trType == (int)TransponderType.Iso14443A;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Iso14443B"/>
+        /// tag is <see cref="TransponderType.Iso14443B"/>
         /// </summary>
         public bool isIso14443B() {
-            return internalTagItem.m_trType == (int)TrType.Iso14443B;
+            return internalTagItem.m_trType == (int)TransponderType.Iso14443B;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.TopazJewel"/>
+        /// tag is <see cref="TransponderType.Jewel"/>
         /// </summary>
         public bool isJewel() {
-            return internalTagItem.m_trType == (int)TrType.TopazJewel;
+            return internalTagItem.m_trType == (int)TransponderType.Jewel;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Iso18000_3M3"/>
+        /// tag is <see cref="TransponderType.Iso18000_3M3"/>
         /// </summary>
         internal static bool internalIsIso18000_3M3(ref Native_NORTAVIO_TagItem nativeTagItem) {
-            return nativeTagItem.m_trType == (int)TrType.Iso18000_3M3;
+            return nativeTagItem.m_trType == (int)TransponderType.Iso18000_3M3;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Iso18000_3M3"/>
+        /// tag is <see cref="TransponderType.Iso18000_3M3"/>
         /// </summary>
         public bool isIso18000_3M3() {
             return internalIsIso18000_3M3(ref internalTagItem);
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.StmSR176"/>
+        /// tag is <see cref="TransponderType.StmSR176"/>
         /// </summary>
         public bool isStmSR176() {
-            return internalTagItem.m_trType == (int)TrType.StmSR176;
+            return internalTagItem.m_trType == (int)TransponderType.StmSR176;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.StmSRIx"/>
+        /// tag is <see cref="TransponderType.StmSRIxx"/>
         /// </summary>
         public bool isStmSRIx() {
-            return internalTagItem.m_trType == (int)TrType.StmSRIx;
+            return internalTagItem.m_trType == (int)TransponderType.StmSRIxx;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Felica"/>
+        /// tag is <see cref="TransponderType.Felica"/>
         /// </summary>
         public bool isFelica() {
-            return internalTagItem.m_trType == (int)TrType.Felica;
+            return internalTagItem.m_trType == (int)TransponderType.Felica;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Innovatron"/>
+        /// tag is <see cref="TransponderType.Innovatron"/>
         /// </summary>
         public bool isInnovatron() {
-            return internalTagItem.m_trType == (int)TrType.Innovatron;
+            return internalTagItem.m_trType == (int)TransponderType.Innovatron;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.AskContext"/>
+        /// tag is <see cref="TransponderType.AskCTx"/>
         /// </summary>
         public bool isAskCtx() {
-            return internalTagItem.m_trType == (int)TrType.AskContext;
+            return internalTagItem.m_trType == (int)TransponderType.AskCTx;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.EM4222"/>
+        /// tag is <see cref="TransponderType.Em4222"/>
         /// </summary>
         public bool isEM4222() {
-            return internalTagItem.m_trType == (int)TrType.EM4222;
+            return internalTagItem.m_trType == (int)TransponderType.Em4222;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.EpcC1G2"/>
+        /// tag is <see cref="TransponderType.EpcClass1Gen2"/>
         /// </summary>
         internal static bool internalIsEpcClass1Gen2(ref Native_NORTAVIO_TagItem nativeTagItem) {
-            return nativeTagItem.m_trType == (int)TrType.EpcC1G2;
+            return nativeTagItem.m_trType == (int)TransponderType.EpcClass1Gen2;
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.EpcC1G2"/>
+        /// tag is <see cref="TransponderType.EpcClass1Gen2"/>
         /// </summary>
         public bool isEpcClass1Gen2() {
             return internalIsEpcClass1Gen2(ref internalTagItem);
         }
 
         /// <summary>
-        /// tag is <see cref="TrType.Barcode"/>
+        /// tag is <see cref="TransponderType.Barcode"/>
         /// </summary>
         public bool isBarcode() {
-            return internalTagItem.m_trType == (int)TrType.Barcode;
+            return internalTagItem.m_trType == (int)TransponderType.Barcode;
         }
 
         /// <summary>

@@ -158,6 +158,13 @@ namespace NORTAVIO
             private ExtensionModuleHandle m_extModuleHandle;
         }
 
+        [StructLayout(LayoutKind.Sequential)]
+        internal struct Native_NORTAVIO_FunctionUnit_PdeviceAddress
+        {
+            public Int32 m_portType;
+            public Int32 m_busAddress;
+        };
+
         /// <summary>
         /// Identifies a peripheral device by a port type and, for the RS485 port, a bus address. An
         /// address is valid whenever its port type is not PortTypeNone; the bus address is not
@@ -510,6 +517,23 @@ namespace NORTAVIO
         }
 
 
+        [StructLayout(LayoutKind.Sequential)]
+        internal struct Native_NORTAVIO_FunctionUnit_PdeviceInfo
+        {
+            public Native_NORTAVIO_FunctionUnit_PdeviceAddress m_address;
+            public Int32 m_swType;
+            public Int32 m_hwType;
+            public Int32 m_swMajorRevision;
+            public Int32 m_swMinorRevision;
+            public Int32 m_swDevelRevision;
+            public Int32 m_rxBuffer;
+            public Int32 m_txBuffer;
+            public Int32 m_hwInfo;
+            public Int32 m_dHw;
+            public Int32 m_aHw;
+            public Int32 m_portType;
+        };
+
         /// <summary>
         /// stores information for a pdevice device. Usually for a reader.
         /// </summary>
@@ -679,6 +703,14 @@ namespace NORTAVIO
             }
 
         }
+
+        [StructLayout(LayoutKind.Sequential)]
+        internal struct Native_NORTAVIO_FunctionUnit_PdeviceLedOutput
+        {
+            public Int32 m_mode;
+            public Int32 m_color;
+            public UInt32 m_holdTime;
+        };
 
         public class PdeviceLedOutput
         {
@@ -918,7 +950,7 @@ namespace NORTAVIO
             /// detector.
             /// </summary>
             public Native_NORTAVIO_FunctionUnit_PdeviceAddress m_address;
-            public Native_NORTAVIO_FunctionUnit_DateTime m_dateTime;
+            public Native_NORTAVIO_DateTime m_dateTime;
             public UInt32 m_detector1Counter1;
             public UInt32 m_detector1Counter2;
             public UInt32 m_detector2Counter1;
