@@ -8,8 +8,6 @@
  */
 using LuxconfigFileSupport;
 using Microsoft.WindowsAPICodePack.Dialogs;
-using Microsoft.WindowsAPICodePack.Shell;
-using Microsoft.WindowsAPICodePack.Shell.PropertySystem;
 using Newtonsoft.Json;
 using ProductionProgrammer.Models.FileHandling;
 using ProductionProgrammer.Properties;
@@ -18,7 +16,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Input;
 using System.Windows.Media;
-using static LuxconfigFileSupport.DeviceLogWrapper;
 
 namespace ProductionProgrammer.ViewModels
 {

@@ -95,7 +95,7 @@ namespace ProductionProgrammer.ViewModels
             }
 
             IsSearching = true;
-            DaliHandler.StartSearchingInterfaceDevices(ScriptOutput);
+            DaliHandler.StartSearchingInterfaceDevices(ScriptOutput, null);
         }
 
         public void OnAvailableInterfaceDevicesChanged(IList<DaliInterfaceDevice> availableDevices)

@@ -16,6 +16,7 @@ namespace ProductionProgrammer.Models.FileHandling
         {
             if(e.PropertyName == "OutputFolder")
             {
+                Folder = FileHandler.OutputFolder;
                 NeedsToStartNewFile = true;
             }
             if (e.PropertyName == "SelectedScriptFileWrapper")

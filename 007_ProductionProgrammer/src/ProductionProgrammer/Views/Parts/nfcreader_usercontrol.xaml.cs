@@ -1,4 +1,3 @@
-using Microsoft.WindowsAPICodePack.Shell.Interop;
 using ProductionProgrammer.ViewModels;
 using System;
 using System.Windows;
