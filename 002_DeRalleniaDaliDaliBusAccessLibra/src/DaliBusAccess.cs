@@ -114,7 +114,7 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
     /// <exception cref="System.IO.IOException"></exception>
     /// <exception cref="System.IO.FileNotFoundException"></exception>
     /// <exception cref="System.ComponentModel.Win32Exception"></exception>
-    [DllImport("DALIBusAccess.dll", CharSet = CharSet.Ansi)]
+    [DllImport("DaliBusAccess.dll", CharSet = CharSet.Ansi)]
     private static extern int GetInterfaceName(int deviceType, IntPtr buffer, int size);
 
     /// <summary>
@@ -314,10 +314,10 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
     {
       // We forego (for now) reimplementing the dwCommand & BC_COMMAND, dwGear & BC_SENDTWICE, and directly give already splitted data to dwBusCommand and dwFlags
       uint dwFlags = 0;
-      // The command code goes out as dwBusCommand with every other argument zero; e.g. RecallMax
-      // sends bus command 5 with no data, flags or address.
+      // The command code goes out as dwBusCommand to the broadcast address with every other
+      // argument zero; e.g. RecallMax sends bus command 5 to every gear with no data or flags.
       uint dwBusData = 0;
-      int wAddress = 0;
+      int wAddress = (int)DaliConstants.ADDR_BROADCAST;
       uint dwAdditionalData = 0;
       uint dwAdditionalAddress = 0;
       int answer = SendBusData(device.Handle, CMD,
