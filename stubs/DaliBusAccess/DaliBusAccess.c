@@ -27,7 +27,11 @@
  * but DTRs and memory access ends that); bank 0 is read-only, and in banks 1 and up only the lock
  * byte (cell 2) takes writes until it holds 0x55. Reads and writes move DTR0 on by one.
  *
- * SendBusData answers as TranslateDaliAnswer reads them: a query answered by one gear gives the
+ * SendBusData sends the 8-, 16- or 17-bit frame in its data for commands 950, 951 and 954 (only
+ * 16-bit frames reach control gear), or a DALI command number below 256: to every gear when the
+ * address is ADDR_BROADCAST (1), to the gear whose short address is the additional address when it
+ * is 0. The send-twice flag sends the frame twice; configuration commands act only so.
+ * It answers as TranslateDaliAnswer reads them: a query answered by one gear gives the
  * byte it answers (YES is 255); answered by none -2 ("no"), by several at once -3 ("trash"); a
  * frame that asks nothing 0; a handle that is not open, or a command it does not know, -4 ("error").
  */
