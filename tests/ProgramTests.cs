@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using De.Rallenia.Dali.DaliBusAccessLibrary;
+using LuxconfigFileSupport;
 using LuxConfigScripts;
 using ProductionProgrammer.Models.DaliHandling;
 using ProductionProgrammer.Models.ScriptExecution;
@@ -39,6 +43,83 @@ namespace ProductionProgrammer.Tests
         public void Dispose()
         {
             DaliHandler.SelectedInterfaceDevice = null;
+        }
+
+        [DllImport("libc")]
+        private static extern int setenv(string name, string value, int overwrite);
+
+        /// <summary>
+        /// One DALI-2 USB interface with one gear whose memory bank 1 takes writes, selected as the
+        /// operator would.
+        /// </summary>
+        private DaliInterfaceDevice SelectInterfaceWithOneGear()
+        {
+            string busFile = Path.Combine(folder, "bus.txt");
+            File.WriteAllText(busFile, "server 4.3\ninterface 1024 20 1 on\ngear 0\nbank 1 0a 00 00 00 00 00\n");
+            setenv("DALI_BUS_FILE", busFile, 1);
+            SimpleDtrTracker.Reset();
+            DaliBusAccess.SearchInterfaceDevices();
+            return DaliHandler.SelectedInterfaceDevice = DaliBusAccess.DaliInterfaceDevices.Single();
+        }
+
+        /// <summary>
+        /// Runs the script as the Work view does, and waits until it has completed.
+        /// </summary>
+        private void RunAsTheWorkViewDoes(string script, ScriptInput input = null)
+        {
+            using ManualResetEventSlim completed = new ManualResetEventSlim();
+            AsyncScriptHandler.StartExecutingScript(script, input ?? new ScriptInput(), output, completed.Set);
+            Assert.True(completed.Wait(TimeSpan.FromSeconds(60)));
+        }
+
+        private const string WriteCellScript = @"output.LogSay(""writing cell 3"", LogTopic.DaliGear);
+            device.EnableWriteMemory();
+            device.WriteCell(1, 2, 0x55);
+            return device.WriteCell(1, 3, 0x42) == 0x42;";
+
+        [Fact]
+        public void P6_DaliScriptRunsOnTheSelectedInterfaceAndWritesTheCell()
+        {
+            DaliInterfaceDevice device = SelectInterfaceWithOneGear();
+            RunAsTheWorkViewDoes(DaliScript(WriteCellScript));
+
+            Assert.False(output.DidFailExecutionOfLastScript);
+            Assert.Contains("writing cell 3\n", screen);
+            Assert.False(device.IsOpen);
+            device.Open();
+            Assert.Equal(0x42, DaliBusAccess.ReadMemoryBank(device, 0, 1, 3));
+        }
+
+        [Fact]
+        public void P6_LuxconfigAndLegacyScriptsRunLikeTheirCs()
+        {
+            DaliInterfaceDevice device = SelectInterfaceWithOneGear();
+            string lux = Path.Combine(folder, "write.luxconfig");
+            LuxconfigFileWrapper.CreateFromData(DaliScript(WriteCellScript), "gear", "", "").SaveToFile(lux);
+            RunAsTheWorkViewDoes(ScriptFileWrapper.CreateFromFile(lux).PlainScript);
+            Assert.False(output.DidFailExecutionOfLastScript);
+
+            RunAsTheWorkViewDoes(@"using LuxConfigScripts; using De.Rallenia.Dali.DaliBusAccessLibrary;
+                public class Legacy : ILuxConfig {
+                    public bool RunScript(IScriptOutput output, IScriptInput input, DaliInterfaceDevice device) { return device.Off() == 0; } }");
+            Assert.False(output.DidFailExecutionOfLastScript);
+            Assert.Contains("Running the script Legacy...\n", screen);
+        }
+
+        [Fact]
+        public void P6_AThrowingScriptFailsAndAStoppedOneIsAborted()
+        {
+            SelectInterfaceWithOneGear();
+            RunAsTheWorkViewDoes(DaliScript("throw new System.InvalidOperationException(\"gear broken\");"));
+            Assert.True(output.DidFailExecutionOfLastScript);
+            Assert.False(output.DidAbortExecutionOfLastScript);
+            Assert.Contains(screen, line => line.Contains("gear broken"));
+
+            ScriptInput input = new ScriptInput();
+            RunAsTheWorkViewDoes(DaliScript("input.ScriptShouldStop = true; input.StopIfTheUserWantsToStop(); return true;"), input);
+            Assert.True(output.DidFailExecutionOfLastScript);
+            Assert.True(output.DidAbortExecutionOfLastScript);
+            Assert.True(output.AbortIsFineRightNow_ScriptBasicallyFinished);
         }
 
         [Fact]

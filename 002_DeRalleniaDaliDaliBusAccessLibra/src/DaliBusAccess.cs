@@ -114,7 +114,7 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
     /// <exception cref="System.IO.IOException"></exception>
     /// <exception cref="System.IO.FileNotFoundException"></exception>
     /// <exception cref="System.ComponentModel.Win32Exception"></exception>
-    [DllImport("DALIBusAccess.dll", CharSet = CharSet.Ansi)]
+    [DllImport("DaliBusAccess.dll", CharSet = CharSet.Ansi)]
     private static extern int GetInterfaceName(int deviceType, IntPtr buffer, int size);
 
     /// <summary>
