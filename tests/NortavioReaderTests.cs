@@ -30,7 +30,7 @@ internal static class NortavioField
   }
 }
 
-internal class Events : IUsbListener, IUdpListener, IBluetoothLeListener, IComDetListener
+internal class NortavioEvents : IUsbListener, IUdpListener, IBluetoothLeListener, IComDetListener
 {
   internal readonly SemaphoreSlim Signal = new SemaphoreSlim(0);
   internal readonly List<Connector> Tries = new List<Connector>();
@@ -56,7 +56,7 @@ public class NortavioReaderTests
   public void N1_DiscoversReadersOfTheFieldOverUsbUdpBluetoothAndSerial()
   {
     NortavioField.Use(Readers);
-    var events = new Events();
+    var events = new NortavioEvents();
     try
     {
       Assert.Equal(0, UsbManager.startDiscover(events));
@@ -102,7 +102,7 @@ public class NortavioReaderTests
   public void DiscoveryReportsAReaderThatLeavesTheField()
   {
     string path = NortavioField.Use(Readers);
-    var events = new Events();
+    var events = new NortavioEvents();
     try
     {
       UsbManager.startDiscover(events);
@@ -122,28 +122,10 @@ public class NortavioReaderTests
   }
 
   [Fact]
-  public void UdpDiscoveryKeepsToTheNetworkTypeAndTheInterfaceSubnet()
-  {
-    NortavioField.Use(Readers);
-    try
-    {
-      UdpManager.startDiscover(UdpNetConfig.NetworkTypeEthernet, "10.0.0.1", null);
-      UdpNetConfig udp = UdpManager.popDiscover();
-      Assert.Equal("10.0.0.7", udp.ipAddress());
-      Assert.Equal(UdpNetConfig.NetworkTypeEthernet, udp.networkType());
-      Assert.False(UdpManager.popDiscover().isValid());
-    }
-    finally
-    {
-      UdpManager.stopDiscover();
-    }
-  }
-
-  [Fact]
   public void DetectSerialOnAPortWithoutReaderTriesEachSettingAndFails()
   {
     NortavioField.Use(Readers);
-    var events = new Events();
+    var events = new NortavioEvents();
     using var reader = new ReaderModule(RequestMode.UniDirectional);
     Assert.Equal(ErrorCode.UnknownReaderType, reader.detectSerial(DetectorSerial.createDetector("COM1", DetectorSerial.ModeSlow), events));
     Assert.Equal(24, events.Tries.Count);

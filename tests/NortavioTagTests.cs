@@ -177,7 +177,7 @@ public class NortavioTagTests
   }
 
   [Fact]
-  public void N12_NxpPasswordsProtectEasAfiAndPages()
+  public void NxpPasswordsGuardAfiAndEasAndTheSlix2CounterCounts()
   {
     using var reader = Reader();
     var slix = Handler<ThIso15693_NXP_IcodeSLIX>(reader, Slix);
@@ -241,7 +241,7 @@ public class NortavioTagTests
   }
 
   [Fact]
-  public void N12_StmSectorPasswordsAndTheSt25dvMailbox()
+  public void StmSectorPasswordsAndTheSt25dvMailbox()
   {
     using var reader = Reader(Field + "tag type=Iso15693_STM_M24LR64R uid=E002440000000009 blocks=2048 pw.1=11111111\n");
     var lr = Handler<ThIso15693_STM_M24LR64R>(reader, "E002440000000009");
@@ -270,7 +270,7 @@ public class NortavioTagTests
   }
 
   [Fact]
-  public void N12_TiInfineonFujitsuAndEmCommands()
+  public void TiFujitsuEmAndInfineonCommandsActOnTheTag()
   {
     using var reader = Reader("reader conn=usb id=7\n" +
       "tag type=Iso15693_TI_TagItHfiPlus uid=E007800000000001 blocks=64\n" +

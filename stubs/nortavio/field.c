@@ -192,17 +192,19 @@ static struct stat curStat;
 static sim_field *load(FILE *f)
 {
   sim_field *fd = calloc(1, sizeof *fd);
-  char line[4096];
-  while (fgets(line, sizeof line, f)) {
+  char *line = NULL;
+  size_t cap = 0;
+  while (getline(&line, &cap, f) >= 0) {
     char *hash = strchr(line, '#');
     if (hash) *hash = 0;
     line[strcspn(line, "\n")] = 0;
     sim_rec r = { 0 };
     parse_line(&r, line);
-    if (!r.kind) continue;
+    if (!r.kind) { free(r.text); continue; }
     fd->recs = realloc(fd->recs, (fd->nrecs + 1) * sizeof r);
     fd->recs[fd->nrecs++] = r;
   }
+  free(line);
   for (size_t i = 0; i < fd->nrecs; i++) {
     if (!strcasecmp(fd->recs[i].kind, "reader")) fd->nreaders++;
     if (!strcasecmp(fd->recs[i].kind, "tag")) fd->ntags++;

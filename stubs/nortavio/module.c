@@ -3,7 +3,6 @@
  * module, and the tag a tag handler's command reaches. */
 #include "sim.h"
 #include <stdarg.h>
-#include <strings.h>
 
 static sim_module **mods;
 static size_t nmods;

@@ -6,7 +6,6 @@
 #include "sim.h"
 #include <unistd.h>
 #include <arpa/inet.h>
-#include <strings.h>
 
 enum { USB, UDP, BLE };
 typedef struct known { char *key, *text; uint8_t item[sizeof(NORTAVIO_UdpNetConfig)]; } known;

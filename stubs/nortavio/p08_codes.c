@@ -2,7 +2,6 @@
  * (to and from text, reader classes), TransponderType, EPC mask designers, IEC 7816 manufacturer codes and FileId.
  * The texts are the wrapper's own constant names. */
 #include "sim.h"
-#include <strings.h>
 
 typedef struct code { int code; const char *name; } code;
 

@@ -36,7 +36,9 @@ static bool wanted(const sim_tag *t, const NORTAVIO_InventoryParam *p)
   if (!type || !(p->m_mode & 0x10) || !p->m_antennas) return type;
   if (!t->rssiCount) return p->m_antennas & 1;
   for (size_t i = 0; i < t->rssiCount; i++)
-    if (p->m_antennas & (1u << (t->rssi[i].m_antennaNumber - 1))) return true;
+    if (t->rssi[i].m_antennaNumber >= 1 && t->rssi[i].m_antennaNumber <= 8 &&
+        (p->m_antennas & (1u << (t->rssi[i].m_antennaNumber - 1))))
+      return true;
   return false;
 }
 
