@@ -166,7 +166,7 @@ public class NortavioReaderTests
     using var reader = new ReaderModule(RequestMode.BiDirectional);
     Assert.Equal(ErrorCode.UnknownReaderType, reader.connect(Connector.createUsbConnector(0x9999)));
     Assert.Equal(ErrorCode.UnknownReaderType, reader.lastError());
-    Assert.StartsWith("UnknownReaderType (-101)", reader.lastErrorStatusText());
+    Assert.Equal("UnknownReaderType (-101): no reader answers as USB device 00009999", reader.lastErrorStatusText());
     Assert.False(reader.isConnected());
     Assert.Equal(ErrorCode.UnknownReaderType, reader.connect(Connector.createComConnector("COM3")));
     Assert.Equal(ErrorCode.CommandParameter, reader.reconnect());

@@ -89,10 +89,15 @@ int sim_connect(sim_module *m, const NORTAVIO_Connector *c)
     return sim_result(m, ERR_COMMAND_PARAMETER, "unknown connector kind %d", c->m_connectType);
   m->connected = false;
   sim_reader *r = sim_reader_for(c);
+  if (!r && c->m_connectType == CONN_COM)
+    return sim_result(m, ERR_UNKNOWN_READER_TYPE, "no reader answers on %s at %d baud, %s", c->m_comPort,
+                      c->m_comBaudrate, c->m_comFrame);
+  if (!r && c->m_connectType == CONN_USB)
+    return sim_result(m, ERR_UNKNOWN_READER_TYPE, "no reader answers as USB device %08X", c->m_usbDeviceId);
   if (!r)
-    return sim_result(m, ERR_UNKNOWN_READER_TYPE, "no reader answers at %s%s%s%s (USB device %08X)",
-                      c->m_comPort, c->m_tcpIpAddress, c->m_bluetoothLeMacAddress, c->m_bluetoothSppMacAddress,
-                      c->m_usbDeviceId);
+    return sim_result(m, ERR_UNKNOWN_READER_TYPE, "no reader answers at %s", c->m_connectType <= CONN_TLS
+                      ? c->m_tcpIpAddress : c->m_connectType == CONN_BLE ? c->m_bluetoothLeMacAddress
+                      : c->m_bluetoothSppMacAddress);
   for (size_t i = 0; i < nmods; i++)
     if (mods[i] && mods[i] != m && sim_module_reader(mods[i]) == r)
       return sim_result(m, ERR_CONNECT_BUSY, "the reader is connected to module %zu", i + 1);
