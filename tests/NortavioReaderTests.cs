@@ -45,11 +45,11 @@ public class NortavioReaderTests
 {
   private const string Readers =
     "reader conn=usb id=0x1001 type=CPR30_XX\n" +
-    "reader conn=tcp ip=192.168.10.5 port=10001 id=0x2002 type=LRU500i_BD net=wifi hostname=gate mac=00:1C:9B:00:00:02\n" +
-    "reader conn=ble mac=00:1C:9B:00:00:03 id=0x3003 type=ECCO_Smart_HF_BLE name=Pocket\n" +
+    "reader conn=tcp ip=192.168.10.5 port=10001 id=0x2002 type=LRU500i_BD net=wifi hostname=gate mac=02:00:5E:00:00:02\n" +
+    "reader conn=ble mac=02:00:5E:00:00:03 id=0x3003 type=ECCO_Smart_HF_BLE name=Pocket\n" +
     "reader conn=com port=COM3 baud=115200 type=MAX50_XX\n" +
     "reader conn=tls ip=10.0.0.7 port=4443 type=LRU4000\n" +
-    "reader conn=spp mac=00:1C:9B:00:00:06 type=CPR47_XX\n" +
+    "reader conn=spp mac=02:00:5E:00:00:06 type=CPR47_XX\n" +
     "serial port=COM1\n";
 
   [Fact]
@@ -76,7 +76,7 @@ public class NortavioReaderTests
 
       Assert.Equal(0, BluetoothLeManager.startDiscover(events));
       BluetoothLeScanInfo ble = BluetoothLeManager.popDiscover();
-      Assert.Equal("00:1C:9B:00:00:03", ble.macAddress());
+      Assert.Equal("02:00:5E:00:00:03", ble.macAddress());
       Assert.Equal("Pocket", ble.localName());
     }
     finally
@@ -139,7 +139,7 @@ public class NortavioReaderTests
     var connectors = new[] {
       Connector.createComConnector("COM3", "8E1", 115200), Connector.createUsbConnector(0x1001),
       Connector.createTcpConnector("192.168.10.5"), Connector.createTlsConnector("10.0.0.7", 4443),
-      Connector.createBluetoothLeConnector("00:1c:9b:00:00:03"), Connector.createBluetoothSppConnector("00:1C:9B:00:00:06") };
+      Connector.createBluetoothLeConnector("02:00:5e:00:00:03"), Connector.createBluetoothSppConnector("02:00:5E:00:00:06") };
     var types = new[] { ReaderType.MAX50_XX, ReaderType.CPR30_XX, ReaderType.LRU500i_BD, ReaderType.LRU4000,
       ReaderType.ECCO_Smart_HF_BLE, ReaderType.CPR47_XX };
     for (int i = 0; i < connectors.Length; i++)

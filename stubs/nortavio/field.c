@@ -9,7 +9,7 @@
  *     conn: the Connector kind: com, usb, tcp, tls, ble or spp; type: reader type by name or number;
  *     id: device id; name: what a tag's reader= names. The address, by kind:
  *       com: port=COM3 baud=38400 frame=8E1 bus=0   usb: id=   tcp, tls: ip=192.168.1.10 port=10001
- *       ble, spp: mac=00:1C:9B:00:00:01 (ble: name= is the local name)
+ *       ble, spp: mac=02:00:5E:00:00:01 (ble: name= is the local name)
  *     tcp and tls readers answer UDP discovery too: net=eth|wifi mac= mask= gw= hostname= domain= dhcp=1
  *   tag type=Iso15693_NXP_IcodeSLIX uid=E004010812345678 blocksize=4 blocks=28 mem=00112233
  *     type: a tag handler type, ThBase's Type... name without "Type" (Iso15693, Iso15693_STM_ST25DVxxK, ...);
