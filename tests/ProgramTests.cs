@@ -8,9 +8,14 @@ using De.Rallenia.Dali.DaliBusAccessLibrary;
 using LuxconfigFileSupport;
 using LuxConfigScripts;
 using ProductionProgrammer.Models.DaliHandling;
+using ProductionProgrammer.Models.NfcHandling;
 using ProductionProgrammer.Models.ScriptExecution;
 using ProductionProgrammer.ViewModels;
 using Xunit;
+
+// The stand-ins take their bus and field files from the process's environment, and the program keeps
+// singletons: the test classes run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace ProductionProgrammer.Tests
 {
@@ -166,6 +171,57 @@ namespace ProductionProgrammer.Tests
 
             Assert.False(new ScriptExecutor("public class A { }", output).TryToRunScript(new ScriptInput()));
             Assert.True(output.DidFailExecutionOfLastScript);
+        }
+
+        private const string NfcField = "reader conn=usb id=0x1001 type=CPR30_XX\n" +
+            "tag type=Iso15693_NXP_IcodeSLIX uid=E004011012345678 blocks=28 rssi=1:62 pw.write=11223344\n";
+
+        [Fact]
+        public void P7_NfcScriptWritesAndReadsTheOneTagThroughTheProgramsReaderWriter()
+        {
+            NortavioField.Use(NfcField);
+            string script = @"using LuxConfigScripts;
+                public class NfcScript : ILuxConfig_Nfc {
+                    IScriptOutput output; INfcReaderWriter nfc;
+                    public bool Init(IScriptOutput o, IScriptInput i, INfcReaderWriter n) { output = o; nfc = n; return true; }
+                    public bool RunScript() {
+                        nfc.WaitUntilExactlyOneTagIsAvailable();
+                        if (!nfc.WriteBytes(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 }, 2, 2)) return false;
+                        output.LogSay(System.BitConverter.ToString(nfc.Read(2, 2)) + "" on "" + nfc.GetInfo(), LogTopic.ScriptExecution);
+                        return true; } }";
+
+            Assert.True(new ScriptExecutor(script, output).TryToRunScript(new ScriptInput()));
+            Assert.Contains("01-02-03-04-05-06-07-08 on Iso15693_NXP_IcodeSLIX E004011012345678\n", screen);
+        }
+
+        [Fact]
+        public void P7_ReaderWriterSaysWhyItCanNotAndTheAbortFunctionEndsTheWait()
+        {
+            NortavioField.Use(NfcField + "tag type=Iso15693 uid=E007000000000002\n");
+            using NfcReaderWriter nfc = new NfcReaderWriter();
+            int asked = 0;
+            Assert.Null(nfc.Read(0, 1, () => ++asked == 3));
+            Assert.Equal(3, asked);
+            Assert.Contains("2 tags", nfc.LatestProblemDescription);
+
+            NortavioField.Use(NfcField);
+            Assert.False(nfc.PresentPassword(new byte[] { 9, 9, 9, 9 }));
+            Assert.Contains("password could not be presented", nfc.LatestProblemDescription);
+            Assert.True(nfc.PresentPassword(new byte[] { 0x11, 0x22, 0x33, 0x44 }));
+            Assert.True(nfc.SetPassword(new byte[] { 5, 6, 7, 8 }));
+            Assert.Null(nfc.Read(28, 1));
+            Assert.Contains("could not be read", nfc.LatestProblemDescription);
+            Assert.Contains("28 blocks of 4 bytes", nfc.GetExtendedInfo());
+            Assert.Equal("antenna 1: RSSI 62", nfc.GetSignalStrength());
+        }
+
+        [Fact]
+        public void P10_DriverCheckWithoutTheDriverFiles()
+        {
+            DriverCheck check = new DriverCheck("feigcprusb.sys", new Version(3, 26, 0, 0));
+            Assert.False(check.IsOkay);
+            Assert.Contains("'feigcprusb.sys' is not installed", check.Diagnosis);
+            Assert.False(new ViewModel_NfcControl().HasCurrentDriver);
         }
 
         internal static string DaliScript(string runScript) => @"

@@ -82,7 +82,7 @@ namespace ProductionProgrammer.Models.NfcHandling
         {
             if (!WaitForExactlyOneTag(abortFunction))
                 return null;
-            return string.Join(", ", _tag.rssiValues().Where(r => r.isValid()).Select(r => $"antenna {r.antennaNumber()}: {r.rssi()} dBm"));
+            return string.Join(", ", _tag.rssiValues().Where(r => r.isValid()).Select(r => $"antenna {r.antennaNumber()}: RSSI {r.rssi()}"));
         }
 
         public bool SetPassword(byte[] passwordBytes, Func<bool> abortFunction = null)
