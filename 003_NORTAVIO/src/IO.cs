@@ -46,7 +46,7 @@ namespace NORTAVIO
             {
                 return null;
             }
-            return item;
+            return new InputEventItem(ref item.internalInputEventItem);
         }
 
         public int findReader(bool on)
