@@ -3,7 +3,7 @@
  * is not buffered again until it has left; quiet, killed and privacy tags stay silent), as long as the buffer has
  * room. A data set holds the tag item, the reader's date and time (p24), the data blocks the reader is set to read
  * (with the tag's read protection), the antennas and their RSSI, the inputs (p22), the reader's MAC and its device
- * id as scanner id; no direction. The reader looks at its field whenever a Brm call reaches it.
+ * id as scanner id; no direction. Tags that lost power (RF off or reset) enter the field anew. The reader looks at its field whenever a Brm call reaches it.
  * readReaderBuffer copies the first data sets to the host's queue and clearReaderBuffer then deletes those read;
  * initializeReaderBuffer empties the buffer and forgets which tags were in the field (they are buffered again).
  * triggerNotification sends all data sets to the queue at once as a BRM event (p21, command 0x22): with the
@@ -17,6 +17,7 @@
 
 enum { ST_NO_DATA = 146 };
 bool p23_rf_sees(sim_module *m, const sim_tag *t);
+unsigned p23_rf_downs(sim_module *m);
 int p22_inputs(sim_module *m, uint32_t *in);
 void p24_now(sim_module *m, NORTAVIO_DateTime *dt);
 void p21_raise(int handle, int type, int state, int cmd);
@@ -26,6 +27,7 @@ typedef struct brm {
   size_t n, first, read, qn, qmax;
   uint8_t *q;
   char *seen;   /* ";HEX;" of each tag in the field at the last look, NULL: none looked at */
+  unsigned downs;
   bool ack;
 } brm;
 
@@ -98,6 +100,7 @@ static void scan(sim_module *m, brm *b)
   sim_field *f = sim_field_get();
   char *next = NULL;
   size_t room = r ? (size_t)sim_attr_int(r->rec, "buffer", 256) : 0;
+  if (b->downs != p23_rf_downs(m)) free(b->seen), b->seen = NULL, b->downs = p23_rf_downs(m);
   for (size_t i = 0; r && i < f->ntags; i++) {
     sim_tag *t = &f->tags[i];
     if (!sim_tag_sees(t, r) || t->state == TAG_QUIET || t->privacy || !p23_rf_sees(m, t) ||

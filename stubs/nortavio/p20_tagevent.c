@@ -1,9 +1,10 @@
 /* p20_tagevent.c: stands in for the reader SDK's tag events (TagEvent) of the connected reader. While an RFID
  * event runs (triggerStartRfidEvent: for scanTime ms, 0 until triggerStopRfidEvent; starting one that runs is
  * Busy, 15), the reader sends a tag event item for each transponder that enters its field while RF is on (p23;
- * the tags there at the start count as entering; quiet, killed and privacy tags stay silent). While a barcode
- * event runs (triggerStartBarcodeEvent: scanTime 0 reads one code and ends, else it reads for scanTime ms), it
- * sends one for each barcode that comes before its scanner: transponder type Barcode (194), the code as IDD.
+ * the tags there at the start, and those that lost power, count as entering; quiet, killed and privacy tags stay
+ * silent). While a barcode event runs (triggerStartBarcodeEvent: scanTime 0 reads one code and ends, else it
+ * reads for scanTime ms), it sends one for each barcode that comes before its scanner: transponder type Barcode
+ * (194), the code as IDD.
  * The reader looks whenever a TagEvent call reaches it, and every 20 ms while notification runs (p21). With
  * notification running the items go straight to the host's queue, each raising a tag event; else the reader
  * buffers them (up to its buffer=, p19) until readReaderBuffer moves the first ones to the queue; an empty buffer
@@ -27,6 +28,7 @@ bool p21_active(int handle);
 void p21_raise(int handle, int type, int state, int cmd);
 int p22_inputs(sim_module *m, uint32_t *in);
 bool p23_rf_sees(sim_module *m, const sim_tag *t);
+unsigned p23_rf_downs(sim_module *m);
 void p24_now(sim_module *m, NORTAVIO_DateTime *dt);
 void nortavio_TagItem_clear(NORTAVIO_TagItem *tagItem);
 
@@ -35,6 +37,7 @@ typedef struct tev {
   uint32_t layout[2];
   int64_t rfidEnd, bcEnd;     /* when the event ends, 0 never */
   char *seen, *bseen;         /* tags and barcodes there at the last look (p19_enter) */
+  unsigned downs;             /* p23_rf_downs at the last look */
   NORTAVIO_TagEventItem *buf;
   size_t n, first, qn, qmax;
   uint8_t *q;
@@ -119,6 +122,7 @@ static void scan(sim_module *m, tev *e)
   char *next = NULL;
   if (e->rfidEnd && now >= e->rfidEnd) e->rfid = false;
   if (e->bcEnd && now >= e->bcEnd) e->bc = false;
+  if (e->downs != p23_rf_downs(m)) free(e->seen), e->seen = NULL, e->downs = p23_rf_downs(m);
   for (size_t i = 0; r && e->rfid && i < f->ntags; i++) {
     sim_tag *t = &f->tags[i];
     if (sim_tag_sees(t, r) && t->state != TAG_QUIET && !t->privacy && p23_rf_sees(m, t) &&

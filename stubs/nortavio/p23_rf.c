@@ -2,12 +2,16 @@
  * one antenna 1..8 that on() names) or off. Switching it off or resetting it takes the power from the tags in
  * the reader's field: they fall back to ready (quiet and selected tags included) and forget the passwords they
  * were shown. While it is off, or on another antenna, the reader's buffered and event scans (p19, p20) see no tag
- * (a tag without rssi= answers on antenna 1): p23_rf_sees, exported for them. getNoiseLevel measures what the
+ * (a tag without rssi= answers on antenna 1), and after the tags lost power they enter the field anew: p23_rf_sees
+ * and p23_rf_downs, exported for them. getNoiseLevel measures what the
  * field file gives:
  *   reader ... noise=3:7:12   the noise level's minimum, average and maximum */
 #include "sim.h"
 
-typedef struct rf { bool off; int antenna; } rf;
+typedef struct rf { bool off; int antenna; unsigned downs; } rf;
+
+/* how often the tags lost power: a tag seen before and after is new to the field again */
+unsigned p23_rf_downs(sim_module *m) { return ((rf *)sim_ext(&m->ext[SIM_P23], sizeof(rf)))->downs; }
 
 bool p23_rf_sees(sim_module *m, const sim_tag *t)
 {
@@ -41,7 +45,7 @@ static void power_down(sim_reader *r)
 int32_t nortavio_rf_reset(int32_t handle)
 {
   RF(handle);
-  if (!rc) power_down(r);
+  if (!rc) power_down(r), s->downs++;
   SIM_UNLOCK();
   return rc;
 }
@@ -49,7 +53,7 @@ int32_t nortavio_rf_reset(int32_t handle)
 int32_t nortavio_rf_off(int32_t handle)
 {
   RF(handle);
-  if (!rc) power_down(r), s->off = true;
+  if (!rc) power_down(r), s->off = true, s->downs++;
   SIM_UNLOCK();
   return rc;
 }
