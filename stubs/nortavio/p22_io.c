@@ -16,7 +16,7 @@ void p21_raise(int handle, int type, int state, int cmd);
 void p24_now(sim_module *m, NORTAVIO_DateTime *dt);
 
 typedef struct io {
-  bool known, find;
+  bool known;
   uint32_t last, out;
   int64_t until[32];   /* when output n+1 falls off, 0 never */
   uint8_t *q;
@@ -94,7 +94,7 @@ int32_t nortavio_io_findReader(int32_t handle, int32_t on)
 {
   IO(handle);
   CONNECTED;
-  if (!rc) s->find = on;
+  (void)s, (void)on;
   SIM_UNLOCK();
   return rc;
 }
