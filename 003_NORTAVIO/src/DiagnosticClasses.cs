@@ -696,7 +696,7 @@ namespace NORTAVIO
 				case 0:
 					return null;
 				default:
-					throw new UnexpectedReturnValueFromNativeMethodException(retVal, "nortavio_diagnostic_popDiagStatusItem");
+					throw new UnexpectedReturnValueFromNativeMethodException(retVal, "nortavio_diagnostic_popItem");
 			}
 		}
 

@@ -579,7 +579,7 @@ rspPayl.handle);
 			Native_NORTAVIO_ReaderIdentification id = default(Native_NORTAVIO_ReaderIdentification);
 			int res = NativeMethods.nortavio_identification(handle, ref id);
 			if (0 != res) {
-				throw new UnexpectedReturnValueFromNativeMethodException(res, "nortavio_id");
+				throw new UnexpectedReturnValueFromNativeMethodException(res, "nortavio_identification");
 			}
 			return new ReaderIdentification(ref id);
 		}
