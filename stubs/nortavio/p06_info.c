@@ -1,8 +1,8 @@
 /* p06_info.c: stands in for the reader SDK's identification, reader info and diagnostic snapshot: readReader-
  * Identification, readReaderInfo and readReaderDiagnostic read them from the connected reader's line of the field
  * file into the module (identification(), info() and Diagnostic.data() give back the last read, zeroed before), and
- * the reports are written from the structs: one part a mode (getPartialReport; an invalid part gives ""), the
- * whole report all valid parts. Derived from the reader: the reader type (rfcFw.swType and readerAssembly, diag
+ * the reports are written from the structs: one part a mode (getPartialReport; an invalid part gives "", a mode
+ * of no part fails with CommandParameter), the whole report all valid parts. Derived from the reader: the reader type (rfcFw.swType and readerAssembly, diag
  * readerType), the device id (deviceInfo), the configuration pages (rdCfgInfo, wrCfgInfo: p09_config.c) and, for
  * tcp and tls readers, lanInfo (net=eth) or wlanInfo (net=wifi) from mac, ip, mask and gw.
  * Field file: any part's field of ReaderInfo or ReaderDiag as a reader attribute <part>.<field>=<value>, named as

@@ -4,11 +4,13 @@
  * (its SIM_P09 slot): persistent [0] and volatile [1], both set to the factory values when first used (and when the
  * field file changes). The host copy (the module's SIM_P09 slot) holds the pages read; typed get and set work on
  * it (a page not read yet is read first), change also writes the page to the reader, read/write move pages or the
- * complete configuration, apply(persistent) makes the persistent memory the volatile one, resets put factory
- * values back (reset modes: FullConfigReset every parameter, LightConfigReset all but HostInterface.*,
- * LightFactoryReset as Light and ends the login). Numbers of up to 4 bytes are big-endian; getString gives and
- * setConfigPara(string) takes the bytes as hex. The XML files (serialize: the host copy; transfer: the reader's
- * persistent memory) hold <CustomData programName programVersion comment/> and a <Param key value/> per parameter.
+ * complete configuration, apply(persistent) makes the persistent memory the volatile one (the volatile one is
+ * applied already), resets put factory values back (reset modes: FullConfigReset every parameter, LightConfigReset
+ * all but HostInterface.*, LightFactoryReset as Light and ends the login). Types: bool a 1-bit field, byte a bit
+ * field or 1 byte, uint up to 4 bytes (big-endian), hex string (getString gives hex too) and byte array a byte field
+ * of that length; else ConfigSizeMismatch, an unknown key ConfigParameter, a value too large CommandParameter. The
+ * XML files (serialize: the host copy; transfer: the reader's persistent memory) hold <CustomData programName
+ * programVersion comment/> and a <Param key value/> per parameter, the value in hex; unknown keys are skipped.
  * Field file:
  *   cfg key=OperatingMode.Mode bits=3 value=1 reader=R1
  *     bits=1..8: a bit field, else bytes=1..16 (default 1); value: the factory value, a number for bit fields and
