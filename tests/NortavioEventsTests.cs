@@ -148,7 +148,14 @@ public class NortavioEventsTests
   [Fact]
   public void N32_BarcodeEventsReadTheCodesBeforeTheScanner()
   {
-    using var reader = Reader(Field + "barcode code=4006381333931\nbarcode code=ABC-123\nbarcode code=X9 reader=Other\n");
+    using var reader = Reader(Field + "barcode code=4006381333931\nbarcode code=ABC-123\nbarcode code=X9 reader=Other\n" +
+      "cfg key=Barcode.ScanTime bytes=2 value=10\ncfg key=Barcode.Type1D.Codabar.Enable bits=1 value=0\n");
+    Config config = reader.config();
+    Assert.Equal(0, config.changeConfigPara(NORTAVIO.ReaderConfig.Barcode.Type1D.Codabar.Enable, true));
+    Assert.Equal(0, config.getConfigPara(NORTAVIO.ReaderConfig.Barcode.Type1D.Codabar.Enable, out bool codabar));
+    Assert.True(codabar);
+    Assert.Equal(0, config.getConfigPara(NORTAVIO.ReaderConfig.Barcode.ScanTime, out uint scanTime));
+    Assert.Equal(10u, scanTime);
     TagEvent events = reader.tagEvent();
     Assert.Equal(0, events.triggerStartBarcodeEvent(0));
     Assert.Equal(0, events.readReaderBuffer(5));

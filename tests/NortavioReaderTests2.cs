@@ -47,7 +47,7 @@ public class NortavioReaderTests2
   public void N2_SetupChangesTheNetworkSettingsTheNextDiscoveryReports()
   {
     NortavioField.Use(Field);
-    var events = new Events();
+    var events = new NortavioEvents();
     try
     {
       Assert.Equal(0, UdpManager.startDiscover(UdpNetConfig.NetworkTypeEthernet, "", events));
