@@ -437,7 +437,7 @@ namespace NORTAVIO {
             if (internalTagItem.m_idd == null)
                 return new byte[] { };
             if (epcC1G2_IsEpcAndTid()) {
-                var iddSize = internalTagItem.m_idd.Length;
+                var iddSize = (int)(uint)internalTagItem.m_iddSize;
 
                 UIntPtr decodedTidIndex = internalTagItem.tidIndex;
                 var tidIndex = (int)(uint)decodedTidIndex;

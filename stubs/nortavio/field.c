@@ -263,6 +263,8 @@ void sim_tag_item(const sim_tag *t, NORTAVIO_TagItem *it)
   it->m_iso15693_NewAfi = -1;
   it->mfrCode = iso15693 ? t->uid[1] : (int)sim_attr_int(t->rec, "mfr", -1);
   it->epcC1G2_TagModelNumber = it->epcC1G2_MaskDesignerID = -1;
+  it->m_epcC1G2_IddType = (int)sim_attr_int(t->rec, "iddtype", 0); /* 2: the IDD is EPC then TID (p18_epc.c) */
+  it->tidIndex = (size_t)sim_attr_int(t->rec, "tidindex", 0);
   memcpy(it->m_rssiValues, t->rssi, sizeof t->rssi);
   it->m_rssiValuesSize = t->rssiCount;
 }

@@ -1,12 +1,29 @@
-/* p17_innovatron.c: stands in for the entry points of libnortavio-c-api.so in purpose group
- * P17 (TH Innovatron).
- * Plain for now: each exists and returns 0 with zeroed output, until this file makes the group real. */
-#include "sim.h"
+/* p17_innovatron.c: stands in for the reader SDK's Innovatron tag handler (ThIso14443_Innovatron): the card answers
+ * card info, Verlog and config while it is in the field and not discarded; its ATR is made as a reader makes it
+ * for such a card (3B 8n 80 01, the historical bytes: the UID, Verlog and config, then TCK); APDUs are answered as
+ * by ISO 14443-4 cards (p14_iso14443_4.c); discard ends the card's session: it answers nothing more and leaves the
+ * inventory until selected again.
+ * Field-file attributes (tag lines): verlog=<byte> config=<byte> (default 0). */
+#include "p13_tags.h"
 
-int32_t nortavio_TagHandler_ThIso14443_Innovatron_getCardInfo(void *tagHandler) { return 0; }
-int32_t nortavio_TagHandler_ThIso14443_Innovatron_getVerlog(void *tagHandler) { return 0; }
-int32_t nortavio_TagHandler_ThIso14443_Innovatron_getConfig(void *tagHandler) { return 0; }
-int32_t nortavio_TagHandler_ThIso14443_Innovatron_getAtr(void *tagHandler, void *atr) { return 0; }
+int32_t nortavio_TagHandler_ThIso14443_Innovatron_getCardInfo(void *tagHandler) { OP(tagHandler, ) }
+int32_t nortavio_TagHandler_ThIso14443_Innovatron_getVerlog(void *tagHandler) { OP(tagHandler, ) }
+int32_t nortavio_TagHandler_ThIso14443_Innovatron_getConfig(void *tagHandler) { OP(tagHandler, ) }
+
+int32_t nortavio_TagHandler_ThIso14443_Innovatron_getAtr(void *tagHandler, void *atr)
+{
+  OP(tagHandler, uint8_t a[24] = { 0x3B, 0x80, 0x80, 0x01 }; size_t n = t->uidLen < 8 ? t->uidLen : 8;
+     memcpy(a + 4, t->uid, n); a[4 + n++] = (uint8_t)sim_attr_int(t->rec, "verlog", 0);
+     a[4 + n++] = (uint8_t)sim_attr_int(t->rec, "config", 0); a[1] |= (uint8_t)n;
+     for (size_t i = 1; i < 4 + n; i++) a[4 + n] ^= a[i];
+     sim_buf_set(atr, a, 5 + n);)
+}
+
 int32_t nortavio_TagHandler_ThIso14443_Innovatron_apdu(void *tagHandler, void *requestData, void *responseData)
-{ return 0; }
-int32_t nortavio_TagHandler_ThIso14443_Innovatron_discard(void *tagHandler) { return 0; }
+{
+  size_t n;
+  const uint8_t *q = sim_buf_data(requestData, &n);
+  OP(tagHandler, uint8_t r[258]; sim_buf_set(responseData, r, sim_apdu(t, q, n, r));)
+}
+
+int32_t nortavio_TagHandler_ThIso14443_Innovatron_discard(void *tagHandler) { OP(tagHandler, t->state = TAG_QUIET;) }
