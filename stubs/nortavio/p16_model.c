@@ -300,11 +300,10 @@ int df_file_create(df_card *c, int type, uint8_t no, uint16_t iso, uint8_t comm,
   if (!c->sel) return E_PERMISSION;
   if (!(a->ks1 & 0x04) && c->auth != 0) return deny(c);
   if (no > 31 || comm > 3 || (rw | ch | r | w) > 15) return E_PARAMETER;
-  if (type == DF_VALUE ? lo > hi || val < lo || val > hi : !size || size > c->total || max > c->total ||
-      (type >= DF_LINEAR && max < 1u + (type == DF_CYCLIC)))
+  if (type == DF_VALUE ? lo > hi || val < lo || val > hi : !size || (type >= DF_LINEAR && max < 1u + (type == DF_CYCLIC)))
     return E_PARAMETER;
   if (file(c, no)) return E_DUPLICATE;
-  if (bytes(&f) > free_bytes(c)) return E_MEMORY;
+  if (size > c->total || max > c->total || bytes(&f) > free_bytes(c)) return E_MEMORY;
   f.data = calloc(type >= DF_LINEAR ? size * max : size + 1, 1);
   f.pend = calloc(type >= DF_LINEAR ? size * max : size + 1, 1);
   a->files = realloc(a->files, (a->nfiles + 1) * sizeof f);
