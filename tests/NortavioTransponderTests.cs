@@ -43,9 +43,12 @@ public class NortavioTransponderTests
 
   private static DataBuffer Hex(string hex) => DataBuffer.fromHexString(hex);
 
-  private static string Value(int v, int adr) => DataBuffer.fromHexString(
-    BitConverter.ToString(BitConverter.GetBytes(v)).Replace("-", "") + BitConverter.ToString(BitConverter.GetBytes(~v)).Replace("-", "") +
-    BitConverter.ToString(BitConverter.GetBytes(v)).Replace("-", "") + $"{adr:X2}{255 - adr:X2}{adr:X2}{255 - adr:X2}").toHexString();
+  /// <summary>A Mifare value block: the value, its inverse, the value, and the address byte four times.</summary>
+  private static string Value(int v, int adr)
+  {
+    static string Le(int x) => Convert.ToHexString(BitConverter.GetBytes(x));
+    return Le(v) + Le(~v) + Le(v) + $"{adr:X2}{255 - adr:X2}{adr:X2}{255 - adr:X2}";
+  }
 
   /// <summary>Application 123456 with three keys and its five files: 1 standard (16 bytes, key 1 writes), 2 value
   /// (0..1000, 10, limited credit), 3 linear records (4 bytes, 3), 4 backup (8 bytes), 5 cyclic records (2 bytes, 2).</summary>

@@ -39,7 +39,9 @@ static void sync(sim_tag *t, sim_th *th, epc *e)
   e->bank[0] = (uint8_t)(~c >> 8);
   e->bank[1] = (uint8_t)~c;
   memcpy(t->uid, e->bank + 4, n);
-  if (sim_attr_int(t->rec, "iddtype", 0) == 2) memcpy(t->uid + n, e->tid, e->tidLen), n += e->tidLen;
+  size_t tn = sim_attr_int(t->rec, "iddtype", 0) == 2 ? e->tidLen < sizeof t->uid - n ? e->tidLen : sizeof t->uid - n : 0;
+  memcpy(t->uid + n, e->tid, tn);
+  n += tn;
   t->uidLen = n;
   if (th) memcpy(th->uid, t->uid, th->uidLen = n);
 }
@@ -53,8 +55,8 @@ static epc *ep(sim_tag *t, sim_th *th)
   if (split > n) split = n;
   if (split > 62) split = 62;
   memcpy(e->bank + 4, t->uid, split & ~(size_t)1);
-  e->tidLen = sim_attr(t->rec, "tid") ? sim_attr_hex(t->rec, "tid", e->tid, sizeof e->tid) : n - split;
-  if (!sim_attr(t->rec, "tid")) memcpy(e->tid, t->uid + split, e->tidLen < 64 ? e->tidLen : 64);
+  e->tidLen = sim_attr(t->rec, "tid") ? sim_attr_hex(t->rec, "tid", e->tid, sizeof e->tid) : n - split < 64 ? n - split : 64;
+  if (!sim_attr(t->rec, "tid")) memcpy(e->tid, t->uid + split, e->tidLen);
   uint16_t pc = (uint16_t)((sim_attr_int(t->rec, "pc", 0) & 0x07FF) | (split / 2) << 11);
   if (sim_attr(t->rec, "xpc")) pc |= 0x0200;
   e->bank[2] = (uint8_t)(pc >> 8), e->bank[3] = (uint8_t)pc;
