@@ -268,6 +268,18 @@ public class NortavioTransponderTests
   }
 
   [Fact]
+  public void KeysWrittenByKeyManagementOpenTheTag()
+  {
+    using var reader = Reader();
+    var classic = Handler<ThIso14443_3_NXP_MifareClassic>(reader, Classic);
+    Assert.Equal(ReaderStatus.TagAuthentError, classic.authenticate(4, 0, 9));
+    var key = new KeyMifareClassic();
+    key.setKey(new byte[] { 0xA0, 0xA1, 0xA2, 0xA3, 0xA4, 0xA5 });
+    Assert.Equal(0, reader.keyMng().writeTagAuthentKeyMifare(key, 9));
+    Assert.Equal(0, classic.authenticate(4, 0, 9));
+  }
+
+  [Fact]
   public void WrongKeysAndPasswordsAreRefused()
   {
     using var reader = Reader();

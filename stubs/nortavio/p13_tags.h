@@ -22,11 +22,15 @@
 #define OP(h, ...) TOP(h, true, __VA_ARGS__)
 #define NAK (iso = 0x04, ST_ISO_ERROR) /* a refused ISO 14443-3 command: lastIsoError 0x04 */
 
-/* the reader's key <pfx>.<idx> from its field-file line (hex); def bytes of fill when absent */
+size_t p29_key(sim_reader *r, unsigned idx, uint8_t *k);
+/* the reader's key <pfx>.<idx>: written by KeyManagement (key only), else from its field-file line (hex); def
+   bytes of fill when absent */
 static inline size_t rkey(sim_module *m, const char *pfx, unsigned idx, uint8_t *k, size_t def, uint8_t fill)
 {
   char name[32];
   sim_reader *r = sim_module_reader(m);
+  size_t written = strcmp(pfx, "key") ? 0 : p29_key(r, idx, k);
+  if (written) return written;
   snprintf(name, sizeof name, "%s.%u", pfx, idx);
   if (r && sim_attr(r->rec, name)) return sim_attr_hex(r->rec, name, k, 24);
   memset(k, fill, def);

@@ -16,7 +16,18 @@ typedef struct keys {
   NORTAVIO_KeyAes dna[256];
   NORTAVIO_KeyEpc epc;
   char wpa2[65], user[65], pw[65];
+  bool mifareSet[256], isoSet[256];
 } keys;
+
+/* a tag authentication key written to the reader (p13..p16 use it before the field file's key.<n>): its length,
+   0 when none was written at that index */
+size_t p29_key(sim_reader *r, unsigned idx, uint8_t *k)
+{
+  keys *s = r && idx < 256 ? r->ext[SIM_P29] : NULL;
+  if (s && s->isoSet[idx]) { memcpy(k, s->iso[idx].m_key, s->iso[idx].m_keyLen); return s->iso[idx].m_keyLen; }
+  if (s && s->mifareSet[idx]) { memcpy(k, s->mifare[idx].m_key, 6); return 6; }
+  return 0;
+}
 
 #define KEYS(handle, bad, ...) \
   SIM_LOCK(); \
@@ -32,7 +43,7 @@ typedef struct keys {
 
 int32_t nortavio_keyMng_writeTagAuthentKeyMifare(int32_t handle, NORTAVIO_KeyMifareClassic *mifareClassicKey, uint8_t addr)
 {
-  KEYS(handle, mifareClassicKey->m_type != 0 && mifareClassicKey->m_type != 1, k->mifare[addr] = *mifareClassicKey;)
+  KEYS(handle, mifareClassicKey->m_type != 0 && mifareClassicKey->m_type != 1, k->mifare[addr] = *mifareClassicKey; k->mifareSet[addr] = true;)
 }
 
 int32_t nortavio_keyMng_writeTagAuthentKeyIso14443(int32_t handle, NORTAVIO_KeyMifareDesfire *mifareDesfireKey, uint8_t index, int32_t persistent)
@@ -40,7 +51,7 @@ int32_t nortavio_keyMng_writeTagAuthentKeyIso14443(int32_t handle, NORTAVIO_KeyM
   static const size_t len[] = { 16, 16, 8, 8, 24, 16 };
   int mode = mifareDesfireKey->m_authMode;
   KEYS(handle, mode < 0 || mode > 5 || mifareDesfireKey->m_keyLen != len[mode < 0 || mode > 5 ? 0 : mode],
-       k->iso[index] = *mifareDesfireKey;)
+       k->iso[index] = *mifareDesfireKey; k->isoSet[index] = true;)
 }
 
 int32_t nortavio_keyMng_writeTagAuthentKeyUcodeDna(int32_t handle, NORTAVIO_KeyAes *key, uint8_t index, int32_t persistent)
