@@ -34,7 +34,7 @@ public class FunitHfMuxSingle : FunitElement
             internalFunitElementSafeHandle.Ptr, ref version.internalFunitFirmwareVersion);
         if (err != 0)
             throw new UnexpectedReturnValueFromNativeMethodException(err,
-                "nortavio_FunctionUnit_FunitHfMuxDual_firmwareVersion");
+                "nortavio_FunctionUnit_FunitHfMuxSingle_firmwareVersion");
         return version;
     }
 

@@ -29,7 +29,7 @@ public class FunitUhfMuxSingle : FunitElement
             internalFunitElementSafeHandle.Ptr, ref version.internalFunitFirmwareVersion);
         if (err != 0)
             throw new UnexpectedReturnValueFromNativeMethodException(err,
-                "nortavio_FunctionUnit_FunitUHfMuxSingle_firmwareVersion");
+                "nortavio_FunctionUnit_FunitUhfMuxSingle_firmwareVersion");
         return version;
     }
 

@@ -58,6 +58,8 @@ namespace NORTAVIO {
             if (m_handle <= 0) {
                 throw new UnexpectedReturnValueFromNativeMethodException(m_handle, "Unable to create native firmware update module instance");
             }
+
+            readerModule.pairModule(this);
         }
 
 
@@ -346,6 +348,7 @@ namespace NORTAVIO {
             if (m_handle != 0) {
                 // Zeroing the handle after destruction makes repeated Dispose calls and the
                 // finalizer do nothing further.
+                m_readerModule.unpairModule(this);
                 NortavioServiceNativeMethods.fedmservice_destroyFwUpdateModule(m_handle);
                 m_handle = 0;
             }

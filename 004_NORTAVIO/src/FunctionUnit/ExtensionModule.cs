@@ -43,7 +43,7 @@ namespace NORTAVIO.FunctionUnit
 			// non-positive handle stops construction before the module is paired.
 			if (m_extModuleHandle <= 0)
 			{
-				throw new UnexpectedReturnValueFromNativeMethodException(m_extModuleHandle, "Unable to create native firmware update module instance");
+				throw new UnexpectedReturnValueFromNativeMethodException(m_extModuleHandle, "Unable to create native extension module instance");
 			}
 
 			readerModule.pairModule(this);

@@ -138,7 +138,7 @@ namespace NORTAVIO.FunctionUnit
 				int ret = NativeMethods.nortavio_FunctionUnit_Funit_allAntennas(m_extModuleHandle, nativeElementList.handle.Ptr);
 				if (ret < 0)
 				{
-						throw new UnexpectedReturnValueFromNativeMethodException(ret, "nortavio_FunctionUnit_lastErrorStatusText");
+						throw new UnexpectedReturnValueFromNativeMethodException(ret, "nortavio_FunctionUnit_Funit_allAntennas");
 				}
 
 				var elementsList = new List<FunitElement>();
@@ -169,7 +169,7 @@ namespace NORTAVIO.FunctionUnit
 				int ret = NativeMethods.nortavio_FunctionUnit_Funit_allFirstParents(m_extModuleHandle, nativeElementList.handle.Ptr);
 				if (ret < 0)
 				{
-					throw new UnexpectedReturnValueFromNativeMethodException(ret, "nortavio_FunctionUnit_allFirstParents");
+					throw new UnexpectedReturnValueFromNativeMethodException(ret, "nortavio_FunctionUnit_Funit_allFirstParents");
 				}
 
 				var elementsList = new List<FunitElement>();

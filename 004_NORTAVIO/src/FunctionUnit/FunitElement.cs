@@ -73,7 +73,7 @@ namespace NORTAVIO.FunctionUnit
 				int ret = NativeMethods.nortavio_FunctionUnit_FunitElement_elementPath(m_extModuleHandle, internalFunitElementSafeHandle.Ptr, nativeElementList.handle.Ptr);
 				if (ret < 0)
 				{
-					throw new UnexpectedReturnValueFromNativeMethodException(ret, "nortavio_FunctionUnit_lastErrorStatusText");
+					throw new UnexpectedReturnValueFromNativeMethodException(ret, "nortavio_FunctionUnit_FunitElement_elementPath");
 				}
 
 				var elementsList = new List<FunitElement>();
@@ -163,7 +163,7 @@ namespace NORTAVIO.FunctionUnit
 		{
 			// Consistent with Equals, since equal wrappers share the same pointer; the module
 			// handle is left out of the hash.
-			return this.internalFunitElementSafeHandle.Ptr.ToInt32();
+			return this.internalFunitElementSafeHandle.Ptr.GetHashCode();
 		}
 
 		internal static FunitElement createFunitElement(int extModuleHandle, FunitElementSafeHandle nativeHandle)
