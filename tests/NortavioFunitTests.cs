@@ -93,6 +93,9 @@ public class NortavioFunitTests
     Assert.Equal("InvalidParentUnitType", FunitErrorCode.toString(FunitErrorCode.InvalidParentUnitType));
     Assert.Equal(ant, mux.child(5));
     Assert.Null(mux.child(4));
+    FunitHfPwrSplitter splitter = funit.createHfPwrSplitter(2);
+    Assert.Null(funit.createHfAntStatic(3, splitter));
+    Assert.Equal(funit.createHfAntStatic(2, splitter), splitter.child(2));
   }
 
   [Fact]
