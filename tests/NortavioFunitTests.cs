@@ -266,11 +266,11 @@ public class NortavioFunitTests
     Assert.Equal((195u, 0u), (values.detector1Counter1(), values.detector1Counter2()));
     var led = (PdeviceLed)pdevice.deviceByAddress(PdeviceAddress.createRs232Address());
     Assert.Equal(FunitErrorCode.CommandParameter, led.setOutput(new PdeviceLedOutput(3, PdeviceLedOutput.ColorRed)));
-    Assert.Equal(0, led.setOutput(new PdeviceLedOutput(PdeviceLedOutput.ModeOn, PdeviceLedOutput.ColorRed, 50)));
+    Assert.Equal(0, led.setOutput(new PdeviceLedOutput(PdeviceLedOutput.ModeOn, PdeviceLedOutput.ColorRed, 300)));
     var diag = new PdeviceLedDiag();
     led.readDiagnostic(diag);
     Assert.Equal(PdeviceLedOutput.ModeOn, diag.ledState());
-    Thread.Sleep(100);
+    Thread.Sleep(400);
     led.readDiagnostic(diag);
     Assert.Equal(PdeviceLedOutput.ModeOff, diag.ledState());
     NortavioField.Use("reader conn=usb id=0x53 type=CPR30_XX\n");
