@@ -172,12 +172,15 @@ public class NortavioEventsTests
   [Fact]
   public void N21_NotificationCallsTheListenerFromAThreadForEachEvent()
   {
-    using var reader = Reader();
+    using var reader = Reader(Field + "diag time=2024-05-01T10:20:30.250 error=rtc\n");
     var listener = new Listener();
     Async async = reader.async();
     Assert.Equal(0, async.startNotification(listener));
     Assert.True(listener.Signal.Wait(2000));
     Assert.Equal(EventType.IdentificationEvent, async.popEvent());
+    Assert.True(listener.Signal.Wait(2000));
+    Assert.Equal(EventType.DiagEvent, async.popEvent());
+    Assert.True(reader.diagnostic().popItem().error().rtc().isOn());
     Assert.Equal(0, reader.tagEvent().triggerStartRfidEvent());
     for (int i = 0; i < 2; i++)
     {

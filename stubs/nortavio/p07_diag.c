@@ -180,6 +180,22 @@ static int32_t buffer(int32_t handle, size_t dataSets, bool clear)
   return rc;
 }
 
+/* with notification on (p21 calls this), the reader sends what its buffer holds to the queue, a diagnostic
+   event (2) each, and its buffer is empty afterwards */
+void p21_raise(int handle, int type, int state, int cmd);
+void p07_tick(sim_module *mod)
+{
+  const sim_rec *ev[1024];
+  sim_reader *r = sim_module_reader(mod);
+  if (!r) return;
+  DIAG(mod->handle, size_t *cleared = sim_ext(&r->ext[SIM_P07], sizeof *cleared), n = events(r, ev, 1024);
+       for (; *cleared < n && q->n < q->max; ++*cleared) {
+         q->q = realloc(q->q, (q->n + 1) * sizeof *q->q);
+         item_of(ev[*cleared], r, &q->q[q->n++]);
+         p21_raise(m->handle, 2, 0, 0);
+       })
+}
+
 int32_t nortavio_diagnostic_readDiagnosticBuffer(int32_t handle, size_t dataSets) { return buffer(handle, dataSets, false); }
 int32_t nortavio_diagnostic_clearDiagnosticBuffer(int32_t handle) { return buffer(handle, 0, true); }
 void nortavio_diagnostic_clearQueue(int32_t handle) { DIAG(handle, if (q) q->n = 0;) }

@@ -1,18 +1,20 @@
 /* p21_async.c: stands in for the reader SDK's asynchronous notification (Async) of a connected reader module.
  * startNotification starts a thread of the module's own, which every 20 ms lets the simulated reader work (tag and
- * barcode events while they run, p20; input changes, p22) and calls the listener's onNewRequest once for each
- * event raised since (never holding the lock). The reader raises, while notification runs: an identification
- * event when it starts (type 1; readReaderIdentification reads it), a tag event (3) for each tag or barcode
- * event item it sends to the tag-event queue, a BRM event (4, command 0x22) for each triggered notification of its
- * buffer (p19) and an input event (20) for each input change it queues (p22); diagnostic and people-counter
- * events are not raised here. popEvent gives the oldest event's type, state and command, or type -1 (Invalid)
- * when there is none; the event queue keeps the newest events past its maximum (default 1000).
- * Exported for the groups of this part: p21_active (notification runs) and p21_raise. */
+ * barcode events while they run, p20; input changes, p22; its diagnostic buffer, p07) and calls the listener's
+ * onNewRequest once for each event raised since (never holding the lock). The reader raises, while notification
+ * runs: an identification event when it starts (type 1; readReaderIdentification reads it), a tag event (3) for
+ * each tag or barcode event item it sends to the tag-event queue, a BRM event (4, command 0x22) for each triggered
+ * notification of its buffer (p19), an input event (20) for each input change it queues (p22) and a diagnostic
+ * event (2) for each diagnostic item it sends to the diagnostic queue (p07); people-counter events are not raised
+ * here. popEvent gives the oldest event's type, state and command, or type -1 (Invalid) when there is none; the
+ * event queue keeps the newest events past its maximum (default 1000). Exported for the groups of this part:
+ * p21_active (notification runs) and p21_raise. */
 #include "sim.h"
 #include <unistd.h>
 
 void p20_tick(sim_module *m);
 void p22_tick(sim_module *m);
+void p07_tick(sim_module *m);
 
 typedef struct ev { int32_t type, state; uint8_t cmd; } ev;
 typedef struct asy {
@@ -77,6 +79,7 @@ static void *run(void *arg)
     }
     p20_tick(m);
     p22_tick(m);
+    p07_tick(m);
     size_t n = a->pending;
     a->pending = 0;
     void (*cb)(void *) = a->cb;
