@@ -57,12 +57,11 @@ namespace ProductionProgrammer.Tests
         /// One DALI-2 USB interface with one gear whose memory bank 1 takes writes, selected as the
         /// operator would.
         /// </summary>
-        private DaliInterfaceDevice SelectInterfaceWithOneGear()
+        private DaliInterfaceDevice SelectInterfaceWithOneGear(int address = 0)
         {
             string busFile = Path.Combine(folder, "bus.txt");
-            File.WriteAllText(busFile, "server 4.3\ninterface 1024 20 1 on\ngear 0\nbank 1 0a 00 00 00 00 00\n");
+            File.WriteAllText(busFile, "server 4.3\ninterface 1024 20 1 on\ngear " + address + "\nbank 1 0a 00 00 00 00 00\n");
             setenv("DALI_BUS_FILE", busFile, 1);
-            SimpleDtrTracker.Reset();
             DaliBusAccess.SearchInterfaceDevices();
             return DaliHandler.SelectedInterfaceDevice = DaliBusAccess.DaliInterfaceDevices.Single();
         }
@@ -83,16 +82,19 @@ namespace ProductionProgrammer.Tests
             return device.WriteCell(1, 3, 0x42) == 0x42;";
 
         [Fact]
-        public void P6_DaliScriptRunsOnTheSelectedInterfaceAndWritesTheCell()
+        public void P6_DaliScriptRunsOnTheSelectedInterfaceAndWritesTheCellOfEachNewGear()
         {
-            DaliInterfaceDevice device = SelectInterfaceWithOneGear();
+            SelectInterfaceWithOneGear();
             RunAsTheWorkViewDoes(DaliScript(WriteCellScript));
+            Assert.False(output.DidFailExecutionOfLastScript);
 
+            DaliInterfaceDevice device = SelectInterfaceWithOneGear(1);
+            RunAsTheWorkViewDoes(DaliScript(WriteCellScript));
             Assert.False(output.DidFailExecutionOfLastScript);
             Assert.Contains("writing cell 3\n", screen);
             Assert.False(device.IsOpen);
             device.Open();
-            Assert.Equal(0x42, DaliBusAccess.ReadMemoryBank(device, 0, 1, 3));
+            Assert.Equal(0x42, DaliBusAccess.ReadMemoryBank(device, 1, 1, 3));
         }
 
         [Fact]
@@ -176,11 +178,7 @@ namespace ProductionProgrammer.Tests
         private const string NfcField = "reader conn=usb id=0x1001 type=CPR30_XX\n" +
             "tag type=Iso15693_NXP_IcodeSLIX uid=E004011012345678 blocks=28 rssi=1:62 pw.write=11223344\n";
 
-        [Fact]
-        public void P7_NfcScriptWritesAndReadsTheOneTagThroughTheProgramsReaderWriter()
-        {
-            NortavioField.Use(NfcField);
-            string script = @"using LuxConfigScripts;
+        private const string NfcScript = @"using LuxConfigScripts;
                 public class NfcScript : ILuxConfig_Nfc {
                     IScriptOutput output; INfcReaderWriter nfc;
                     public bool Init(IScriptOutput o, IScriptInput i, INfcReaderWriter n) { output = o; nfc = n; return true; }
@@ -190,8 +188,31 @@ namespace ProductionProgrammer.Tests
                         output.LogSay(System.BitConverter.ToString(nfc.Read(2, 2)) + "" on "" + nfc.GetInfo(), LogTopic.ScriptExecution);
                         return true; } }";
 
-            Assert.True(new ScriptExecutor(script, output).TryToRunScript(new ScriptInput()));
+        [Fact]
+        public void P7_NfcScriptWritesAndReadsTheOneTagThroughTheProgramsReaderWriter()
+        {
+            NortavioField.Use(NfcField);
+            SelectInterfaceWithOneGear();
+            RunAsTheWorkViewDoes(NfcScript);
+            Assert.False(output.DidFailExecutionOfLastScript);
             Assert.Contains("01-02-03-04-05-06-07-08 on Iso15693_NXP_IcodeSLIX E004011012345678\n", screen);
+        }
+
+        [Fact]
+        public void P5_WithoutAnInterfaceTheScriptSaysWhyAndNoPassIsCounted()
+        {
+            string file = Path.Combine(folder, "Nfc.cs");
+            File.WriteAllText(file, NfcScript);
+            ViewModel_FileHandler.Instance.SetScriptFileCommand.Execute(file);
+            Assert.False(new ScriptExecutor(NfcScript, output).CanScriptBeExecuted(out string reason));
+            Assert.Contains("DALI Interface Device", reason);
+
+            // As a hotkey runs its command.
+            ViewModel_Work work = ViewModel_Work.Instance;
+            if (work.RunScriptOnceCommand.CanExecute(null))
+                work.RunScriptOnceCommand.Execute(null);
+            Assert.False(AsyncScriptHandler.IsBusy);
+            Assert.Equal(0u, work.PassesGood + work.PassesFailed);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Threading;
 using LuxConfigScripts;
 
 namespace ProductionProgrammer.ViewModels
@@ -7,6 +8,11 @@ namespace ProductionProgrammer.ViewModels
     /// </summary>
     public class ViewModel_ProgressTracker : ViewModelBase, IProgressTracker
     {
+        /// <summary>
+        /// desc:   The thread that made the tracker, the UI thread, paints the bar; a script reports from its worker thread.
+        /// </summary>
+        private readonly SynchronizationContext _uiContext = SynchronizationContext.Current;
+
         private uint _stepsDone;
         public uint StepsDone
         {
@@ -14,7 +20,7 @@ namespace ProductionProgrammer.ViewModels
             private set
             {
                 _stepsDone = value;
-                OnPropertyChanged(nameof(StepsDone));
+                OnStepsChanged(nameof(StepsDone));
             }
         }
 
@@ -25,7 +31,7 @@ namespace ProductionProgrammer.ViewModels
             private set
             {
                 _stepsTotal = value;
-                OnPropertyChanged(nameof(StepsTotal));
+                OnStepsChanged(nameof(StepsTotal));
             }
         }
 
@@ -38,6 +44,14 @@ namespace ProductionProgrammer.ViewModels
         public void IncrementStepsDone()
         {
             StepsDone++;
+        }
+
+        private void OnStepsChanged(string propertyName)
+        {
+            if (_uiContext == null)
+                OnPropertyChanged(propertyName);
+            else
+                _uiContext.Post(_ => OnPropertyChanged(propertyName), null);
         }
     }
 }

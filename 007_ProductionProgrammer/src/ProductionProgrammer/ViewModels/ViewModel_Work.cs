@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Input;
 using ProductionProgrammer.Models.FileHandling;
 using ProductionProgrammer.Models.ScriptExecution;
@@ -61,11 +62,22 @@ namespace ProductionProgrammer.ViewModels
             ConfirmCommand = new RelayCommand(Confirm, () => ScriptInput.ScriptShouldWaitForConfirmation);
             StopScriptCommand = new RelayCommand(StopScript, () => AsyncScriptHandler.IsBusy || IsRunningAutomatically);
             ResetPassesCommand = new RelayCommand(ResetPasses);
+
+            // The script asks for confirmation on its worker thread: the Confirm button is asked again on the UI thread.
+            ScriptInput.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(ScriptInput.ScriptShouldWaitForConfirmation))
+                    Application.Current?.Dispatcher.BeginInvoke(CommandManager.InvalidateRequerySuggested);
+            };
         }
 
+        /// <summary>
+        /// desc:   Asks what the Work button asks, so that a hotkey cannot start what AsyncScriptHandler refuses.
+        /// </summary>
         private bool CanRunScript()
         {
-            return !AsyncScriptHandler.IsBusy && ViewModel_FileHandler.Instance.HasValidSelectedScriptFile;
+            return !AsyncScriptHandler.IsBusy && ViewModel_FileHandler.Instance.HasValidSelectedScriptFile
+                && new ScriptExecutor(ViewModel_FileHandler.Instance.SelectedScriptFileWrapper.PlainScript, ScriptOutput).CanScriptBeExecuted(out _);
         }
 
         private void RunScriptOnce()

@@ -40,7 +40,7 @@ namespace ProductionProgrammer.Models.ScriptExecution
             {
                 return false;
             }
-            if (!typeof(ILuxConfig_Nfc).IsAssignableFrom(scriptClass) && DaliHandler.SelectedInterfaceDevice == null)
+            if (DaliHandler.SelectedInterfaceDevice == null)
             {
                 reason = "You have to select a DALI Interface Device before you can start working.";
                 return false;
@@ -79,6 +79,8 @@ namespace ProductionProgrammer.Models.ScriptExecution
                 {
                     device = DaliHandler.SelectedInterfaceDevice;
                     device.Open();
+                    // Each run is a new gear on the line: the DTRs tracked for the last one do not hold for it.
+                    SimpleDtrTracker.Reset();
                     if (scriptInput.UseIntegratedPowerSupply)
                         device.IntegratedPower.PowerSupplyOn();
                     else

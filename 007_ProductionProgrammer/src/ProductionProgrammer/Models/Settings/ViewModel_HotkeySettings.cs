@@ -11,7 +11,7 @@ namespace ProductionProgrammer.Models.Settings
     {
         public List<string> HotkeyCommandNames => HotkeyHandler.HotkeyCommands.Select(c => c.CommandAsString).ToList();
 
-        private HotkeyCommand _selectedHotkeyCommand;
+        private HotkeyCommand _selectedHotkeyCommand = HotkeyHandler.HotkeyCommands.FirstOrDefault();
         public HotkeyCommand SelectedHotkeyCommand
         {
             get => _selectedHotkeyCommand;
