@@ -312,6 +312,9 @@ public class NortavioFunitTests
     Assert.Equal(0, update.startUpdate(file));
     Assert.Equal(0, update.waitOnThread());
     Assert.False(update.isRunning());
+    ReaderIdentification id = reader.identification();
+    Assert.Equal("2.0.1", $"{id.majVer()}.{id.minVer()}.{id.devVer()}");
+    Assert.Equal(2, reader.info().rfcFw().majVer());
     Assert.Contains(messages.Got, m => m.type() == FwUpdateMessage.TypeController && m.controllerToString() == "Controller RF (1 of 1)");
     Assert.Contains(messages.Got, m => m.type() == FwUpdateMessage.TypeProgress && m.progressToString() == "Packet 3 of 3 done");
     FwUpdateMessage first = update.popMessage();

@@ -61,6 +61,28 @@ public class NortavioTagTests
     var popped = new List<string>();
     for (TagItem item; (item = hm.popItem()) != null;) popped.Add(item.iddToHexString());
     Assert.Equal(new[] { Slix, Dv, "04A1B2C3" }, popped);
+
+    reader.Dispose();
+    using var families = Reader("reader conn=usb id=7\n" +
+      "tag type=Iso14443_3 uid=04A1B2C3 trinfo=0x24 optinfo=1\n" +
+      "tag type=Iso14443_4 uid=0B000001 trtype=5 protinfo=0x81\n" +
+      "tag type=Iso14443_2_STM_SRIxx uid=D002330000000001 chipid=0x1B\n" +
+      "tag type=Iso14443_Innovatron uid=0A000008 verlog=0x12 config=0x34\n" +
+      "tag type=Iso14443_3_ASK_CTx uid=AC000002 product=0x42 fab=2 app=3 embedder=4\n" +
+      "tag type=EpcClass1Gen2 uid=300011223344 tid=E2801100AABBCCDD xpc=0x8000\n");
+    Assert.Equal(0, families.hm().inventory());
+    var items = new Dictionary<string, TagItem>();
+    for (ulong i = 0; i < families.hm().itemCount(); i++)
+      items[families.hm().tagItem(i).iddToHexString()] = families.hm().tagItem(i);
+    Assert.Equal((0x24, 1, 0x81, 0x1B), (items["04A1B2C3"].iso14443A_TrInfo(), items["04A1B2C3"].iso14443A_OptInfo(),
+      items["0B000001"].iso14443B_ProtocolInfo(), items["D002330000000001"].sr_ChipId()));
+    TagItem calypso = items["0A000008"], ctx = items["AC000002"], epc = items["300011223344"];
+    Assert.Equal((0x12, 0x34, "3B8680010A000008123423"),
+      (calypso.innovatron_Verlog(), calypso.innovatron_Config(), Convert.ToHexString(calypso.innovatron_Atr())));
+    Assert.Equal((0x42, 2, 3, 4),
+      (ctx.askCtx_ProductCode(), ctx.askCtx_FabCode(), ctx.askCtx_AppCode(), ctx.askCtx_EmbedderCode()));
+    Assert.Equal((0x1A00, 0x8000, 0x100, 1, "Impinj"), ((int)epc.epcC1G2_Pc(), (int)epc.epcC1G2_XpcW1(),
+      epc.epcC1G2_TagModelNumber(), epc.epcC1G2_MaskDesignerID(), epc.epcC1G2_MaskDesignerName()));
   }
 
   [Fact]
@@ -174,6 +196,21 @@ public class NortavioTagTests
     Assert.Equal(0, tag.getSystemInformation(info, false));
     Assert.Equal(0x42, info.afi());
     Assert.Equal(0x05, info.dsfId());
+
+    reader.Dispose();
+    using var dnaReader = Reader("reader conn=usb id=7\ntag type=Iso15693_NXP_IcodeDNA uid=E004011800000001 csi=00" +
+      " aes.0=000102030405060708090A0B0C0D0E0F mem=CAFE0001\n");
+    var dna = Handler<ThIso15693_NXP_IcodeDNA>(dnaReader, "E004011800000001");
+    using var msg = Hex("000000112233445566778899");
+    using var rsp = new DataBuffer();
+    Assert.Equal(0, dna.authenticate(0, 0, 0, 128, msg, rsp));
+    Assert.Equal(16ul, rsp.size());
+    Assert.Equal(0, dna.challenge(0, 0, 0, 128, msg));
+    Assert.Equal(0, dna.readBuffer(data));
+    Assert.Equal(rsp.toHexString(), data.toHexString());
+    Assert.Equal(ReaderStatus.IsoError, dna.challenge(0, 1, 0, 128, msg));
+    Assert.Equal(0, dna.transparentCommand(0, 0, 0, 0, 0, Hex("022000"), data));
+    Assert.Equal("00CAFE0001", data.toHexString());
   }
 
   [Fact]

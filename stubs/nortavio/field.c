@@ -19,6 +19,8 @@
  *     extended system information; epc, signature: hex for readEpc and readSignature;
  *     pw.read pw.write pw.privacy pw.destroy pw.easafi (NXP), pw.0 .. pw.3 (STM), pw.kill, pw.login: passwords in hex;
  *     rssi=1:62,2:40: RSSI per antenna; reader=R1: in that reader's field only (default: every reader's).
+ *     trinfo= optinfo= (ISO 14443A), protinfo= (ISO 14443B), chipid= (STM SR176, SRIxx): their inventory items'
+ *     fields (default 0); the other families' fields are their handlers' answers (p13, p17, p18).
  *   serial port=COM1   a serial port with nothing on it
  * HF readers see HF tags, UHF readers (ReaderType) see UHF tags (EM4222, EPC C1G2); readers of unknown type see all.
  */
@@ -253,8 +255,13 @@ sim_tag *sim_tag_find(const sim_reader *r, const uint8_t *uid, size_t n)
   return NULL;
 }
 
-void sim_tag_item(const sim_tag *t, NORTAVIO_TagItem *it)
+/* the family fields of an inventory item: ISO 14443A trinfo= optinfo=, ISO 14443B protinfo=, STM SR chipid=, and
+   what the ASK CTx, Innovatron and EPC handlers (p13, p17, p18) answer */
+void sim_tag_item(sim_tag *t, NORTAVIO_TagItem *it)
 {
+  size_t p17_atr(const sim_tag *t, uint8_t *atr);
+  void p18_item(sim_tag *t, NORTAVIO_TagItem *it);
+
   memset(it, 0, sizeof *it);
   memcpy(it->m_idd, t->uid, t->uidLen);
   it->m_iddSize = t->uidLen;
@@ -266,6 +273,24 @@ void sim_tag_item(const sim_tag *t, NORTAVIO_TagItem *it)
   it->mfrCode = iso15693 ? t->uid[1] : (int)sim_attr_int(t->rec, "mfr", -1);
   it->epcC1G2_TagModelNumber = it->epcC1G2_MaskDesignerID = -1;
   it->m_epcC1G2_IddType = (int)sim_attr_int(t->rec, "iddtype", 0); /* 2: the IDD is EPC then TID (p18_epc.c) */
+  if (t->trType == 4) {
+    it->m_iso14443A_TrInfo = (int)sim_attr_int(t->rec, "trinfo", 0);
+    it->m_iso14443A_OptInfo = (int)sim_attr_int(t->rec, "optinfo", 0);
+  }
+  if (t->trType == 5) it->m_iso14443B_ProtocolInfo = (int)sim_attr_int(t->rec, "protinfo", 0);
+  if (t->trType == 10 || t->trType == 11) it->m_sr_ChipId = (int)sim_attr_int(t->rec, "chipid", 0);
+  if (t->trType == 16) {
+    it->m_innovatron_Verlog = (uint8_t)sim_attr_int(t->rec, "verlog", 0);
+    it->m_innovatron_Config = (uint8_t)sim_attr_int(t->rec, "config", 0);
+    it->m_innovatron_AtrSize = p17_atr(t, it->m_innovatron_Atr);
+  }
+  if (t->trType == 17) {
+    it->m_askCtx_ProductCode = (uint8_t)sim_attr_int(t->rec, "product", 0);
+    it->m_askCtx_FabCode = (uint8_t)sim_attr_int(t->rec, "fab", 0);
+    it->m_askCtx_AppCode = (uint8_t)sim_attr_int(t->rec, "app", 0);
+    it->m_askCtx_EmbedderCode = (uint8_t)sim_attr_int(t->rec, "embedder", 0);
+  }
+  if (t->trType == 9 || t->trType == 132) p18_item(t, it);
   it->tidIndex = (size_t)sim_attr_int(t->rec, "tidindex", 0);
   memcpy(it->m_rssiValues, t->rssi, sizeof t->rssi);
   it->m_rssiValuesSize = t->rssiCount;

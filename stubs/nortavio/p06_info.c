@@ -10,7 +10,7 @@
  * flagsA=0x21 fwStatus.statusText=ok ...): numbers decimal or 0x hex, byte lists (rfDecoder.data, samInfo.slotInfo,
  * periphDev.addresses as type,busAddr pairs ...) in hex; a part with a field given is valid. The identification
  * takes the rfcFw fields, the time of reading and customerReaderId=, customerLocation=, customerField1=,
- * customerField2=. */
+ * customerField2=. rfcFw's majVer, minVer and devVer give the reader's one firmware (p06_fw), which an update sets. */
 #include "sim.h"
 #include <time.h>
 #include <arpa/inet.h>
@@ -234,12 +234,33 @@ static void read_parts(const sim_reader *r, const part *parts, size_t np, uint8_
   SIM_UNLOCK(); \
   return rc;
 
-static void read_info(sim_module *m, const sim_reader *r, NORTAVIO_ReaderInfoWithReport *w)
+/* the reader's one firmware, major.minor.devel: fw=, else rfcFw.majVer, minVer and devVer when one is given, else
+   1.0.0; a firmware update (s01_fwupdate.c) writes it */
+char *p06_fw(sim_reader *r)
+{
+  const sim_rec *c = r->rec;
+  char *v = r->ext[SIM_P06];
+  if (v) return v;
+  v = sim_ext(&r->ext[SIM_P06], 32);
+  if (sim_attr(c, "fw")) snprintf(v, 32, "%s", sim_attr(c, "fw"));
+  else if (sim_attr(c, "rfcFw.majVer") || sim_attr(c, "rfcFw.minVer") || sim_attr(c, "rfcFw.devVer"))
+    snprintf(v, 32, "%ld.%ld.%ld", sim_attr_int(c, "rfcFw.majVer", 0), sim_attr_int(c, "rfcFw.minVer", 0),
+             sim_attr_int(c, "rfcFw.devVer", 0));
+  else snprintf(v, 32, "1.0.0");
+  return v;
+}
+
+static void read_info(sim_module *m, sim_reader *r, NORTAVIO_ReaderInfoWithReport *w)
 {
   NORTAVIO_ReaderInfo *in = &w->readerInfo;
+  int v[3] = { 0 };
   memset(w, 0, sizeof *w);
   for (size_t i = 0; i < 26; i++) fill(r->rec, &infoParts[i], (uint8_t *)in);
   in->m_rfcFw.m_isValid = in->m_deviceInfo.m_isValid = true;
+  sscanf(p06_fw(r), "%d.%d.%d", &v[0], &v[1], &v[2]);
+  in->m_rfcFw.m_majVer = (uint8_t)v[0];
+  in->m_rfcFw.m_minVer = (uint8_t)v[1];
+  in->m_rfcFw.m_devVer = (uint8_t)v[2];
   in->m_rfcFw.m_swType = (uint8_t)r->type;
   in->m_rfcFw.m_readerAssembly = (uint8_t)(r->type >> 8);
   in->m_deviceInfo.m_deviceId = r->id;

@@ -3,7 +3,14 @@
  * their security status, AFI and DSFID, stay quiet and reset to ready, and the vendor commands on the tag's state:
  * passwords (set or presented, written, locked; a wrong one is refused with TagAuthentError), page, sector and
  * pointer protection, EAS, kill and privacy, vendor registers, the ST25DV mailbox and the SLIX2 counter.
- * The crypto commands (authenticate, challenge, readBuffer) and transparentCommand answer 0 with nothing. */
+ * authenticate answers msg with AES under the tag's key (see crypto below); challenge keeps that answer in the
+ * tag's buffer, which readBuffer gives (IsoError 0x0F while it is empty). A crypto suite not in the tag's csi=
+ * answers IsoError 0x03, a key it lacks 0x0F. transparentCommand runs an ISO 15693 request on the tag's model:
+ * inventory (01), read and write single block (20, 21), get system information (2B); other commands the tag
+ * answers with "not supported" (01 01).
+ * Field-file attributes (tag lines): csi= the crypto suites (hex bytes); aes.<key id>=<hex> the tag's AES keys (16,
+ * 24 or 32 bytes); for a key id its line lacks, the reader's UCODE DNA key of that index written with
+ * KeyManagement stands in. */
 #include "sim.h"
 
 /* runs body on the tag the handler reaches; body sets rc (and iso, addr for an ISO error) */
@@ -229,25 +236,140 @@ int32_t nortavio_TagHandler_ThIso15693_getMultipleBlockSecurityStatus(void *tagH
      else sim_buf_set(sec, t->sec + first, n);)
 }
 
+/* AES (FIPS 197): one block enciphered under a key of 16, 24 or 32 bytes */
+static uint8_t xt(uint8_t x) { return (uint8_t)(x << 1 ^ (x >> 7) * 0x1B); }
+static void aes(const uint8_t *key, size_t kn, uint8_t s[16])
+{
+  static uint8_t sb[256];
+  uint8_t w[240], u[16], rcon = 1, p = 1, q = 1;
+  size_t nk = kn / 4, nr = nk + 6;
+  while (!sb[0]) { /* the S-box: the inverse in GF(2^8), then the affine map */
+    p = (uint8_t)(p ^ xt(p));
+    for (int i = 1; i < 8; i <<= 1) q ^= (uint8_t)(q << i);
+    if (q & 0x80) q ^= 0x09;
+    sb[p] = (uint8_t)(q ^ (q << 1 | q >> 7) ^ (q << 2 | q >> 6) ^ (q << 3 | q >> 5) ^ (q << 4 | q >> 4) ^ 0x63);
+    if (p == 1) sb[0] = 0x63;
+  }
+  memcpy(w, key, kn);
+  for (size_t i = nk; i < 4 * (nr + 1); i++) {
+    uint8_t *c = w + 4 * i, *b = c - 4;
+    for (int j = 0; j < 4; j++)
+      c[j] = i % nk == 0 ? sb[b[(j + 1) % 4]] ^ (j ? 0 : rcon) : nk > 6 && i % nk == 4 ? sb[b[j]] : b[j];
+    if (i % nk == 0) rcon = xt(rcon);
+    for (int j = 0; j < 4; j++) c[j] ^= c[j - 4 * (int)nk];
+  }
+  for (size_t r = 0; r <= nr; r++) {
+    for (int i = 0; r && i < 16; i++) u[i] = sb[s[(i + 4 * (i % 4)) % 16]]; /* SubBytes, ShiftRows */
+    for (int i = 0; r && i < 16; i++) /* MixColumns but in the last round */
+      s[i] = r == nr ? u[i] : (uint8_t)(u[i] ^ u[i & ~3] ^ u[(i & ~3) + 1] ^ u[(i & ~3) + 2] ^ u[(i & ~3) + 3] ^
+                                        xt(u[i] ^ u[(i & ~3) + (i + 1) % 4]));
+    for (int i = 0; i < 16; i++) s[i] ^= w[16 * r + i];
+  }
+}
+
+typedef struct p12 { uint8_t buf[256]; size_t n; } p12; /* the tag's buffer: the answer of its last challenge */
+
+/* the tag's answer to msg: msg as ISO 29167-10's TAM1 message has it (a byte of flags, the key id, the
+   challenge), zero-padded to whole blocks and enciphered with AES (ECB) under the tag's key of that id */
+static int crypto(sim_module *m, sim_tag *t, uint8_t csi, void *msg, uint8_t *out, size_t *n, int *iso)
+{
+  size_t p29_dna_key(sim_reader *r, unsigned idx, uint8_t *k);
+  uint8_t l[32], k[32] = { 0 };
+  char name[16];
+  size_t mn, kn;
+  const uint8_t *d = sim_buf_data(msg, &mn);
+  if (mn < 2 || mn > 240) return ERR_COMMAND_PARAMETER;
+  if (!memchr(l, csi, sim_attr_hex(t->rec, "csi", l, sizeof l))) return *iso = ISO_OPTION, ST_ISO_ERROR;
+  snprintf(name, sizeof name, "aes.%u", d[1]);
+  kn = sim_attr(t->rec, name) ? sim_attr_hex(t->rec, name, k, sizeof k) : p29_dna_key(sim_module_reader(m), d[1], k);
+  if (!kn) return *iso = ISO_UNKNOWN, ST_ISO_ERROR;
+  *n = (mn + 15) / 16 * 16;
+  memset(out, 0, *n);
+  memcpy(out, d, mn);
+  for (size_t i = 0; i < *n; i += 16) aes(k, kn <= 16 ? 16 : kn <= 24 ? 24 : 32, out + i);
+  return 0;
+}
+
 int32_t nortavio_TagHandler_ThIso15693_authenticate(void *tagHandler, uint8_t authMode, uint8_t csi, uint8_t cryptoTime,
                                                     size_t rspLen, void *msg, void *rsp)
 {
-  OP(tagHandler, sim_buf_set(rsp, NULL, 0);)
+  OP(tagHandler, uint8_t r[256]; size_t n; rc = crypto(m, t, csi, msg, r, &n, &iso); if (!rc) sim_buf_set(rsp, r, n);)
 }
 
 int32_t nortavio_TagHandler_ThIso15693_challenge(void *tagHandler, uint8_t authMode, uint8_t csi, uint8_t cryptoTime,
                                                  size_t rspLen, void *msg)
 {
-  OP(tagHandler, )
+  OP(tagHandler, p12 *b = sim_ext(&t->ext[SIM_P12], sizeof *b); rc = crypto(m, t, csi, msg, b->buf, &b->n, &iso);
+     if (rc) b->n = 0;)
 }
 
-int32_t nortavio_TagHandler_ThIso15693_readBuffer(void *tagHandler, void *data) { OP(tagHandler, sim_buf_set(data, NULL, 0);) }
+int32_t nortavio_TagHandler_ThIso15693_readBuffer(void *tagHandler, void *data)
+{
+  OP(tagHandler, p12 *b = t->ext[SIM_P12]; if (b && b->n) sim_buf_set(data, b->buf, b->n); else rc = ISOERR(ISO_UNKNOWN);)
+}
 
+/* one ISO 15693 request on the tag it addresses (else on t): its answer in rsp, 00 and data or 01 and the error
+   code; ST_NO_TAG when no tag answers */
+static int request(sim_module *m, sim_tag *t, const uint8_t *q, size_t n, void *rsp)
+{
+  uint8_t uid[8] = { 0 }, sec, *r;
+  bool inv = n && (q[0] & 0x04), adr = n && !inv && (q[0] & 0x20), afi = inv && (q[0] & 0x10);
+  size_t p = adr ? 10 : afi ? 3 : 2, bits = inv && n > p ? q[p] : 0, rn = 1, addr;
+  int iso = 0, rc = 0;
+  if (n < p || (inv && (n <= p || bits > 64 || n < p + 1 + (bits + 7) / 8))) return ERR_COMMAND_PARAMETER;
+  for (size_t i = 0; adr && i < 8; i++) uid[7 - i] = q[2 + i];
+  if (adr && (!(t = sim_tag_find(sim_module_reader(m), uid, 8)) || t->privacy)) return ST_NO_TAG;
+  if ((!adr && t->state == TAG_QUIET) || (!inv && (q[0] & 0x10) && t->state != TAG_SELECTED) ||
+      (afi && q[2] && q[2] != t->afi))
+    return ST_NO_TAG;
+  for (size_t i = 0; i < 8; i++) uid[i] = i < t->uidLen ? t->uid[t->uidLen - 1 - i] : 0; /* LSB first */
+  for (size_t i = 0; i < bits; i++) /* the inventory's mask: the UID's low bits */
+    if (((q[p + 1 + i / 8] ^ uid[i / 8]) >> (i % 8)) & 1) return ST_NO_TAG;
+  r = calloc(1, 16 + t->bsize);
+  switch (inv ? q[1] | 0x100 : q[1]) {
+  case 0x101: /* inventory */
+    r[1] = (uint8_t)t->dsfid;
+    memcpy(r + 2, uid, 8);
+    rn = 10;
+    break;
+  case 0x20: /* read single block, with the option flag its security status first */
+    if (n < p + 1) rc = ISOERR(ISO_NOT_RECOGNIZED);
+    else if (!(rc = sim_tag_read(t, q[p], 1, r + 1 + !!(q[0] & 0x40), &sec, &iso, &addr))) {
+      if (q[0] & 0x40) r[1] = sec;
+      rn = 1 + !!(q[0] & 0x40) + t->bsize;
+    }
+    break;
+  case 0x21: /* write single block */
+    rc = n != p + 1 + t->bsize ? ISOERR(ISO_NOT_RECOGNIZED) : sim_tag_write(t, q[p], 1, q + p + 1, false, &iso, &addr);
+    break;
+  case 0x2B: /* get system information: DSFID, AFI, memory size (when it fits), IC reference */
+    r[1] = t->blocks <= 256 && t->bsize <= 32 ? 0x0F : 0x0B;
+    memcpy(r + 2, uid, 8);
+    r[10] = (uint8_t)t->dsfid;
+    r[11] = (uint8_t)t->afi;
+    rn = 12;
+    if (r[1] & 0x04) r[rn++] = (uint8_t)(t->blocks - 1), r[rn++] = (uint8_t)(t->bsize - 1);
+    r[rn++] = (uint8_t)sim_attr_int(t->rec, "icref", 0);
+    break;
+  default:
+    rc = ISOERR(ISO_NOT_SUPPORTED);
+  }
+  if (rc) r[0] = 1, r[1] = (uint8_t)(iso ? iso : ISO_UNKNOWN), rn = 2;
+  sim_buf_set(rsp, r, rn);
+  free(r);
+  return 0;
+}
+
+/* reqData: an ISO 15693 request without CRC (flags, command code, the UID LSB first when the address flag 0x20 is
+   set, parameters); rspData: the tag's answer without CRC */
 int32_t nortavio_TagHandler_ThIso15693_transparentCommand(void *tagHandler, uint8_t mode, size_t rspBitLen,
                                                           size_t cmdRspDelay, size_t eofPulseDelay, size_t multiGrids,
                                                           void *reqData, void *rspData)
 {
-  OP(tagHandler, sim_buf_set(rspData, NULL, 0);)
+  size_t n;
+  const uint8_t *q = sim_buf_data(reqData, &n);
+  sim_buf_set(rspData, NULL, 0);
+  OP(tagHandler, rc = request(m, t, q, n, rspData);)
 }
 
 /* ---- EM ---- */
@@ -343,7 +465,10 @@ static int pw_protection(void *h, int32_t enable)
 {
   OP(h, NEED(PW_READ) NEED(PW_WRITE) t->pwProtection = enable != 0;)
 }
-static int lock_pointer(void *h) { OP(h, NEED(PW_WRITE) if (t->ppLocked) rc = ISOERR(ISO_LOCKED_ALREADY); t->ppLocked = true;) }
+static int lock_pointer(void *h)
+{
+  OP(h, NEED(PW_WRITE) if (t->ppLocked) rc = ISOERR(ISO_LOCKED_ALREADY); else t->ppLocked = true;)
+}
 
 int32_t nortavio_TagHandler_ThIso15693_NXP_IcodeDNA_passwordProtectEas(void *h) { return protect_eas(h); }
 int32_t nortavio_TagHandler_ThIso15693_NXP_IcodeDNA_passwordProtectAfi(void *h) { return protect_afi(h); }
@@ -471,7 +596,7 @@ static int stm_write_kill(void *h, void *code)
 }
 static int stm_lock_kill(void *h)
 {
-  OP(h, if (t->pw[PW_KILL].locked) rc = ISOERR(ISO_LOCKED_ALREADY); t->pw[PW_KILL].locked = true;)
+  OP(h, if (t->pw[PW_KILL].locked) rc = ISOERR(ISO_LOCKED_ALREADY); else t->pw[PW_KILL].locked = true;)
 }
 static int stm_present(void *h, int n, void *pw) { OP(h, rc = present(t, stm_slot(n), pw);) }
 static int stm_write_pw(void *h, int n, void *pw) { OP(h, rc = write_pw(t, stm_slot(n), pw, &iso);) }

@@ -10,13 +10,23 @@ int32_t nortavio_TagHandler_ThIso14443_Innovatron_getCardInfo(void *tagHandler) 
 int32_t nortavio_TagHandler_ThIso14443_Innovatron_getVerlog(void *tagHandler) { OP(tagHandler, ) }
 int32_t nortavio_TagHandler_ThIso14443_Innovatron_getConfig(void *tagHandler) { OP(tagHandler, ) }
 
+/* the card's ATR (at most 15 bytes); also in its inventory item (field.c) */
+size_t p17_atr(const sim_tag *t, uint8_t *a)
+{
+  size_t n = t->uidLen < 8 ? t->uidLen : 8;
+  memcpy(a, "\x3B\x80\x80\x01", 4);
+  memcpy(a + 4, t->uid, n);
+  a[4 + n++] = (uint8_t)sim_attr_int(t->rec, "verlog", 0);
+  a[4 + n++] = (uint8_t)sim_attr_int(t->rec, "config", 0);
+  a[1] |= (uint8_t)n;
+  a[4 + n] = 0;
+  for (size_t i = 1; i < 4 + n; i++) a[4 + n] ^= a[i];
+  return 5 + n;
+}
+
 int32_t nortavio_TagHandler_ThIso14443_Innovatron_getAtr(void *tagHandler, void *atr)
 {
-  OP(tagHandler, uint8_t a[24] = { 0x3B, 0x80, 0x80, 0x01 }; size_t n = t->uidLen < 8 ? t->uidLen : 8;
-     memcpy(a + 4, t->uid, n); a[4 + n++] = (uint8_t)sim_attr_int(t->rec, "verlog", 0);
-     a[4 + n++] = (uint8_t)sim_attr_int(t->rec, "config", 0); a[1] |= (uint8_t)n;
-     for (size_t i = 1; i < 4 + n; i++) a[4 + n] ^= a[i];
-     sim_buf_set(atr, a, 5 + n);)
+  OP(tagHandler, uint8_t a[24]; sim_buf_set(atr, a, p17_atr(t, a));)
 }
 
 int32_t nortavio_TagHandler_ThIso14443_Innovatron_apdu(void *tagHandler, void *requestData, void *responseData)

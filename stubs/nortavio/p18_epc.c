@@ -9,7 +9,8 @@
  * code: 0x03 memory overrun, 0x04 memory locked, 0x05 crypto suite, 0x00 other). Lock, block permalock and
  * untraceable need the secured state; untraceable with hide hides the TID (but its first two words) and the user
  * bank. Kill removes the tag from the field; a recommissioning kill keeps it (LSB: permalocks dropped, 2SB: no user
- * bank, 3SB: banks unlocked). Model number, mask designer and XPC are known after a TID read, as the wrapper says.
+ * bank, 3SB: banks unlocked). Model number, mask designer and XPC are known after a TID read, as the wrapper says;
+ * an inventory item carries them with the PC.
  * authenticate answers the message XORed with the tag's key; challenge checks the crypto suite; readBuffer reads
  * bits of the EPC bank; select checks its parameters (the inventory does not filter by it).
  * Field-file attributes (tag lines): uid= the EPC (with iddtype=2 the IDD is EPC then TID, split at tidindex=);
@@ -160,6 +161,23 @@ static int xpc(void *h, int what, uint16_t *out)
   return v;
 }
 
+int32_t nortavio_EpcC1G2_MaskDesignerId_toString(int32_t mdId, char *output, size_t n);
+
+/* what an inventory item (field.c) reports: the IDD as the EPC bank makes it, PC, XPC W1, and for a TID of class
+   E2 mask designer and model number */
+void p18_item(sim_tag *t, NORTAVIO_TagItem *it)
+{
+  epc *e = ep(t, NULL);
+  memcpy(it->m_idd, t->uid, it->m_iddSize = t->uidLen);
+  it->m_epcC1G2_Pc = word(e->bank + 2);
+  it->m_epcC1G2_XpcW1 = it->m_epcC1G2_Pc & 0x0200 ? word(e->bank + 0x42) : 0;
+  if (e->tidLen < 4 || e->tid[0] != 0xE2) return;
+  it->epcC1G2_MaskDesignerID = (e->tid[1] & 0x1F) << 4 | e->tid[2] >> 4;
+  it->epcC1G2_TagModelNumber = (e->tid[2] & 0x0F) << 8 | e->tid[3];
+  nortavio_EpcC1G2_MaskDesignerId_toString(it->epcC1G2_MaskDesignerID, it->epcC1G2_MaskDesignerName,
+                                           sizeof it->epcC1G2_MaskDesignerName);
+}
+
 int32_t nortavio_TagHandler_ThEpcClass1Gen2_isExtendedProtocolControlW1(void *tagHandler, int32_t *output)
 {
   *output = xpc(tagHandler, 0, NULL) == 1;
@@ -177,7 +195,6 @@ int32_t nortavio_TagHandler_ThEpcClass1Gen2_tagModelNumber(void *tagHandler) { r
 
 int32_t nortavio_TagHandler_ThEpcClass1Gen2_maskDesignerName(void *tagHandler, char *output, size_t n)
 {
-  extern int32_t nortavio_EpcC1G2_MaskDesignerId_toString(int32_t, char *, size_t);
   int id = xpc(tagHandler, 2, NULL);
   return id < 0 ? sim_str(output, n, "") : nortavio_EpcC1G2_MaskDesignerId_toString(id, output, n);
 }

@@ -3,8 +3,8 @@
  * reader with users (p28) writing a key needs a login with the Device permission (0x0008), else
  * UserLoginRequired (77). A key that does not fit answers CommandParameter (-120): a Mifare key of type A or B
  * (6 bytes); an ISO 14443 (DESFire) key as long as its mode needs (DES 8, TDES 16, 3K TDES 24, AES 16 bytes);
- * a UCODE DNA AES key of its type's length (16, 24, 32); an EPC key (4 bytes); a WPA2 key of 8..63 characters
- * or 64 hex digits, with a password when a user name is given. */
+ * a UCODE DNA AES key of its type's length (16, 24, 32; ISO 15693 tags use it, p12); an EPC key (4 bytes); a
+ * WPA2 key of 8..63 characters or 64 hex digits, with a password when a user name is given. */
 #include "sim.h"
 #include <ctype.h>
 
@@ -27,6 +27,16 @@ size_t p29_key(sim_reader *r, unsigned idx, uint8_t *k)
   if (s && s->isoSet[idx]) { memcpy(k, s->iso[idx].m_key, s->iso[idx].m_keyLen); return s->iso[idx].m_keyLen; }
   if (s && s->mifareSet[idx]) { memcpy(k, s->mifare[idx].m_key, 6); return 6; }
   return 0;
+}
+
+/* a UCODE DNA key written to the reader (p12 uses it for a tag whose line has no aes.<idx>=): its length, 0 when
+   none was written at that index */
+size_t p29_dna_key(sim_reader *r, unsigned idx, uint8_t *k)
+{
+  keys *s = r && idx < 256 ? r->ext[SIM_P29] : NULL;
+  if (!s || !s->dna[idx].m_keyLen) return 0;
+  memcpy(k, s->dna[idx].m_key, s->dna[idx].m_keyLen);
+  return s->dna[idx].m_keyLen;
 }
 
 #define KEYS(handle, bad, ...) \

@@ -17,7 +17,8 @@
  * PayloadParser, no image with MissingControllerImage, an image whose sum differs with CorruptImageData, a
  * reader of another type with WrongReaderType, a reader with older firmware than requires= with
  * FirmwareRequirement, a reader module that is gone or not connected with NoReaderModule.
- * Field file: reader ... fw=1.0.0   the reader's firmware (default 1.0.0); an update sets it. */
+ * Field file: reader ... fw=1.0.0   the reader's firmware (p06_info.c); an update sets it, and the reader module
+ * reads the rebooted reader's identification and info again. */
 #include "sim.h"
 #include <stdarg.h>
 #include <strings.h>
@@ -116,13 +117,7 @@ static int vcmp(const char *a, const char *b)
   return 0;
 }
 
-/* the connected reader's firmware (its field fw=, or what an update set) */
-static char *reader_fw(sim_reader *r)
-{
-  char *v = r->ext[SIM_S01];
-  if (!v) snprintf(v = sim_ext(&r->ext[SIM_S01], 32), 32, "%s", sim_attr(r->rec, "fw") ? sim_attr(r->rec, "fw") : "1.0.0");
-  return v;
-}
+char *p06_fw(sim_reader *r); /* the reader's firmware, which identification and reader info report */
 
 typedef struct image { char name[64]; uint8_t *d; size_t n; } image;
 typedef struct fwfile { char reader[64], version[32], requires[32], comment[384]; image img[16]; size_t n; } fwfile;
@@ -171,7 +166,7 @@ static int verify(fw *x, fwfile *f, sim_reader **pr)
   sim_module *m = sim_module_get(x->reader);
   sim_reader *r = *pr = sim_module_reader(m);
   if (r) snprintf(type, sizeof type, "%s", sim_readertype_name(r->type) ? sim_readertype_name(r->type) : "?"),
-         snprintf(now, sizeof now, "%s", reader_fw(r));
+         snprintf(now, sizeof now, "%s", p06_fw(r));
   SIM_UNLOCK();
   if (!rc && !r) rc = fail(x, NO_READER, "the reader module is %s", m ? "not connected" : "gone");
   if (!rc && sim_readertype_from(f->reader) != r->type) rc = fail(x, WRONG_READER, "the file is for %s, the reader is %s", f->reader, type);
@@ -225,7 +220,12 @@ static void *worker(void *arg)
     }
     if (!rc) {
       SIM_LOCK();
-      if (sim_module_reader(sim_module_get(x->reader)) == r) snprintf(reader_fw(r), 32, "%s", f.version);
+      if (sim_module_reader(sim_module_get(x->reader)) == r) {
+        int32_t nortavio_readReaderIdentification(int32_t handle), nortavio_readReaderInfo(int32_t handle);
+        snprintf(p06_fw(r), 32, "%s", f.version);
+        nortavio_readReaderIdentification(x->reader); /* the rebooted reader, read again as on connecting */
+        nortavio_readReaderInfo(x->reader);
+      }
       SIM_UNLOCK();
       emit(x, T_STATUS, 27, 0, 0, 0, "Reboot reader with firmware %s", f.version);
     }

@@ -944,8 +944,8 @@ enum {
   ST_NO_TAG = 1, ST_TAG_NO_SELECT = 7, ST_TAG_AUTHENT = 8, ST_TAG_COLLISION = 11, ST_ISO_ERROR = 149
 };
 /* ISO 15693 error codes a tag answers with (lastIsoError) */
-enum { ISO_NOT_SUPPORTED = 0x01, ISO_OPTION = 0x03, ISO_UNKNOWN = 0x0F, ISO_NO_BLOCK = 0x10, ISO_LOCKED_ALREADY = 0x11,
-       ISO_LOCKED = 0x12 };
+enum { ISO_NOT_SUPPORTED = 0x01, ISO_NOT_RECOGNIZED = 0x02, ISO_OPTION = 0x03, ISO_UNKNOWN = 0x0F, ISO_NO_BLOCK = 0x10,
+       ISO_LOCKED_ALREADY = 0x11, ISO_LOCKED = 0x12 };
 
 /* ---- purpose groups: each names its slot in the ext arrays of readers, tags and modules ---- */
 enum sim_group {
@@ -1026,7 +1026,7 @@ typedef struct sim_field {
 sim_field *sim_field_get(void);  /* the current field, read again when the file changed; with the lock held */
 bool sim_tag_sees(const sim_tag *t, const sim_reader *r);          /* the tag is in that reader's field */
 sim_tag *sim_tag_find(const sim_reader *r, const uint8_t *uid, size_t n);
-void sim_tag_item(const sim_tag *t, NORTAVIO_TagItem *it);          /* what an inventory reports */
+void sim_tag_item(sim_tag *t, NORTAVIO_TagItem *it);                /* what an inventory reports */
 /* block access with the tag's rules: 0 or ST_ISO_ERROR / ST_TAG_AUTHENT, the ISO error in *iso and the
    failing block in *addr */
 int sim_tag_read(sim_tag *t, size_t first, size_t n, uint8_t *data, uint8_t *sec, int *iso, size_t *addr);
