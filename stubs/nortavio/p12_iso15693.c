@@ -13,19 +13,7 @@
  * KeyManagement stands in. */
 #include "sim.h"
 
-/* runs body on the tag the handler reaches; body sets rc (and iso, addr for an ISO error) */
-#define OP(h, ...) \
-  sim_module *m; \
-  sim_tag *t; \
-  int iso = 0; \
-  size_t addr = 0; \
-  SIM_LOCK(); \
-  sim_th *th = h; \
-  int rc = sim_th_begin(th, &m, &t); \
-  if (!rc) do { __VA_ARGS__ } while (0); \
-  if (th) rc = sim_th_end(th, m, rc, iso, addr); \
-  SIM_UNLOCK(); \
-  return rc;
+#define OP(h, ...) TOP(h, false, __VA_ARGS__) /* a quiet tag still answers addressed commands */
 #define ISOERR(c) (iso = (c), ST_ISO_ERROR)
 #define NEED(slot) if (!t->pw[slot].presented) { rc = ST_TAG_AUTHENT; break; }
 

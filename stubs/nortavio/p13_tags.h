@@ -5,20 +5,6 @@
 #define P13_TAGS_H
 #include "sim.h"
 
-/* runs body on the tag the handler reaches (a halted tag answers nothing); body sets rc (and iso, addr) */
-#define TOP(h, awake, ...) \
-  sim_module *m; \
-  sim_tag *t; \
-  int iso = 0; \
-  size_t addr = 0; \
-  SIM_LOCK(); \
-  sim_th *th = h; \
-  int rc = sim_th_begin(th, &m, &t); \
-  if (!rc && (awake) && t->state == TAG_QUIET) rc = ST_NO_TAG; \
-  if (!rc) do { __VA_ARGS__ } while (0); \
-  if (th) rc = sim_th_end(th, m, rc, iso, addr); \
-  SIM_UNLOCK(); \
-  return rc;
 #define OP(h, ...) TOP(h, true, __VA_ARGS__)
 #define NAK (iso = 0x04, ST_ISO_ERROR) /* a refused ISO 14443-3 command: lastIsoError 0x04 */
 

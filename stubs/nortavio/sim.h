@@ -1062,6 +1062,20 @@ sim_th *sim_th_new(sim_module *m, const sim_tag *t, uint32_t type, int mode);
 /* the module and the tag a handler's command reaches; 0, or the code the command fails with */
 int sim_th_begin(sim_th *th, sim_module **m, sim_tag **t);
 int sim_th_end(sim_th *th, sim_module *m, int rc, int iso, size_t addr); /* records; returns rc */
+/* runs body on the tag the handler reaches (with awake, a halted tag answers nothing); body sets rc (and iso, addr) */
+#define TOP(h, awake, ...) \
+  sim_module *m; \
+  sim_tag *t; \
+  int iso = 0; \
+  size_t addr = 0; \
+  SIM_LOCK(); \
+  sim_th *th = h; \
+  int rc = sim_th_begin(th, &m, &t); \
+  if (!rc && (awake) && t->state == TAG_QUIET) rc = ST_NO_TAG; \
+  if (!rc) do { __VA_ARGS__ } while (0); \
+  if (th) rc = sim_th_end(th, m, rc, iso, addr); \
+  SIM_UNLOCK(); \
+  return rc;
 
 /* ---- containers (p33_buffer.c, p34_strings.c) ---- */
 void sim_buf_set(void *buf, const uint8_t *d, size_t n);  /* a NULL buffer is left alone */
