@@ -23,7 +23,11 @@ namespace DaliBusServerVerification
 			}
 			else
 			{
-				Version runningVersion = TryToAccessVersion(GetFirstProcess(), abortAction);
+				Version runningVersion;
+				using (Process firstProcess = GetFirstProcess())
+				{
+					runningVersion = TryToAccessVersion(firstProcess, abortAction);
+				}
 				if (runningVersion == null)
 				{
 					return;
@@ -103,16 +107,23 @@ namespace DaliBusServerVerification
 			for (int num = processesByName.Length - 1; num >= 0; num--)
 			{
 				processesByName[num].Kill();
+				processesByName[num].WaitForExit();
+				processesByName[num].Dispose();
 			}
 		}
 
 		private static Process GetFirstProcess()
 		{
-			if (Process.GetProcessesByName(processName).Length == 0)
+			Process[] processesByName = Process.GetProcessesByName(processName);
+			if (processesByName.Length == 0)
 			{
 				return null;
 			}
-			return Process.GetProcessesByName(processName)[0];
+			for (int i = 1; i < processesByName.Length; i++)
+			{
+				processesByName[i].Dispose();
+			}
+			return processesByName[0];
 		}
 
 		private static Version TryToAccessVersion(Process process, Action abortAction)
@@ -122,6 +133,7 @@ namespace DaliBusServerVerification
 			{
 				fileVersionInfo = process.MainModule?.FileVersionInfo;
 				Console.WriteLine("DALI-BusServer VersionInfo: " + fileVersionInfo);
+				return Version.Parse(fileVersionInfo.FileVersion);
 			}
 			catch (Exception ex)
 			{
@@ -129,7 +141,6 @@ namespace DaliBusServerVerification
 				abortAction();
 				return null;
 			}
-			return Version.Parse(fileVersionInfo.FileVersion);
 		}
 
 		private static bool IsRunningVersionTooOld(Version runningVersion)
