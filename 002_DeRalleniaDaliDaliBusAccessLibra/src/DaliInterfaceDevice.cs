@@ -4,7 +4,7 @@
  * every later bus send uses. IsOpen is only a flag set by Open and cleared by Close; methods that
  * call AssertIsOpen throw while it is false. Memory writes go through SetDTR, which consults the
  * static SimpleDtrTracker to skip resending register values already sent. That tracker is shared
- * by all device objects.
+ * by all device objects and is reset when another device sets a register.
  */
 using System;
 using System.Threading;
@@ -43,6 +43,8 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
     /// </summary>
     internal bool isProvenToExist = true;
 
+    private static DaliInterfaceDevice lastDtrDevice;
+
 	  /// <summary>
 	  /// Only the factory creates devices. A negative handle, which would be an OpenPort error
 	  /// code, is rejected.
@@ -68,10 +70,11 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
     /// <returns></returns>
     public int Open()
     {
-      // The flag is set before the call and stays true whatever OpenPort returns; callers must
+      // The flag is set only when OpenPort returns a non-negative result; callers may still
       // check the returned code.
-      IsOpen = true;
-      return DaliBusAccess.OpenDaliInterfaceDevice(this);
+      int result = DaliBusAccess.OpenDaliInterfaceDevice(this);
+      IsOpen = result >= 0;
+      return result;
     }
     public int Close()
     {
@@ -169,6 +172,11 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
     /// </summary>
     public void SetDTR(byte? DTR0, byte? DTR1, byte? DTR2 = null)
     {
+      if (lastDtrDevice != this)
+      {
+        SimpleDtrTracker.Reset();
+        lastDtrDevice = this;
+      }
       if (DTR0.HasValue && DTR0 != SimpleDtrTracker.DTR0)
       {
         // The register code goes in the high byte and the value in the low byte, e.g. DTR0 = 7 is
