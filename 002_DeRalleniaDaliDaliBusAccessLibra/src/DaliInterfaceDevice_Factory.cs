@@ -147,7 +147,16 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
       }
       // FetchStatus asserts IsOpen, which Open above has set; the device is still open when added,
       // and WeedOutList closes it later.
-      newInterfaceDevice.IntegratedPower.FetchStatus();
+      try
+      {
+        newInterfaceDevice.IntegratedPower.FetchStatus();
+      }
+      catch (Exception ex)
+      {
+        Console.WriteLine("This DALI Interface Device has a problem when its bus power is read: " + ex.Message);
+        newInterfaceDevice.Close();
+        return;
+      }
       DaliInterfaceDevices.Add(newInterfaceDevice);
 
       return;
