@@ -22,7 +22,7 @@ namespace NORTAVIO
         public int layoutId()
         {
             if (isValid())
-                return (int)internalConfigId.m_id & 0xff;
+                return (int)(internalConfigId.m_id >> 24) & 0xff;
             else
                 return -1;
         }
@@ -30,7 +30,7 @@ namespace NORTAVIO
         public int customId()
         {
             if (isValid())
-                return (int)internalConfigId.m_id & 0xff;
+                return (int)(internalConfigId.m_id >> 16) & 0xff;
             else
                 return -1;
         }
@@ -38,7 +38,7 @@ namespace NORTAVIO
         public int versionHigh()
         {
             if (isValid())
-                return (int)internalConfigId.m_id & 0;
+                return (int)(internalConfigId.m_id >> 8) & 0xff;
             else
                 return -1;
         }
