@@ -121,6 +121,7 @@ namespace NORTAVIO
 			internalDetectorSerial.m_busAddress = 255;
 			internalDetectorSerial.m_mode = 0;
 			internalDetectorSerial.m_delay = 5;
+			internalDetectorSerial.m_readerInfoPolicy = default(ReaderInfoPolicy);
 		}
 
 		/// <summary>
