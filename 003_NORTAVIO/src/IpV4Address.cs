@@ -10,6 +10,7 @@ namespace NORTAVIO
         public IpV4Address()
         {
             this.internalIpV4Address = new Native_NORTAVIO_IpV4Address();
+            this.internalIpV4Address.m_array = new byte[4];
         }
 
         internal IpV4Address(ref Native_NORTAVIO_IpV4Address ip)
