@@ -9,6 +9,7 @@ namespace NORTAVIO
         public IpV6Address()
         {
             this.internalIpV6Address = new Native_NORTAVIO_IpV6Address();
+            this.internalIpV6Address.m_array = new byte[0x10];
         }
 
         internal IpV6Address(ref Native_NORTAVIO_IpV6Address ip)
