@@ -61,6 +61,8 @@ namespace NORTAVIO
         public void clear()
         {
             this.internalListenerParam.m_listenType = ListenNone;
+            this.internalListenerParam.m_tcpIpAddress = null;
+            this.internalListenerParam.m_tlsPskIdentity = null;
             this.internalListenerParam.m_tcpPort = 0x4e22;
             this.internalListenerParam.m_isTcpKeepAlive = true;
             this.internalListenerParam.m_tcpKeepIdle = 1;
