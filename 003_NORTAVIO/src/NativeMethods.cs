@@ -194,6 +194,7 @@ namespace NORTAVIO
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorError_toReport")]
     internal static extern Int32 nortavio_DiagEventItem_SectorError_toReport(ref Native_NORTAVIO_DiagEventItem_SectorError sectorError, IntPtr nortavioStringBuffer);
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorError_isValid")]
+    [return: MarshalAs(UnmanagedType.I1)]
     internal static extern bool nortavio_DiagEventItem_SectorError_isValid(ref Native_NORTAVIO_DiagEventItem_SectorError sectorError);
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorError_eeprom1")]
     internal static extern void nortavio_DiagEventItem_SectorError_eeprom1(ref Native_NORTAVIO_DiagEventItem_SectorError sectorError, ref Native_NORTAVIO_FlagState output);
@@ -227,6 +228,7 @@ namespace NORTAVIO
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorAlert_toReport")]
     internal static extern Int32 nortavio_DiagEventItem_SectorAlert_toReport(ref Native_NORTAVIO_DiagEventItem_SectorAlert sectorAlert, IntPtr nortavioStringBuffer);
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorAlert_isValid")]
+    [return: MarshalAs(UnmanagedType.I1)]
     internal static extern bool nortavio_DiagEventItem_SectorAlert_isValid(ref Native_NORTAVIO_DiagEventItem_SectorAlert sectorAlert);
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorAlert_temperature")]
     internal static extern void nortavio_DiagEventItem_SectorAlert_temperature(ref Native_NORTAVIO_DiagEventItem_SectorAlert sectorAlert, ref Native_NORTAVIO_FlagState flagState);
@@ -240,6 +242,7 @@ namespace NORTAVIO
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorWarning_toReport")]
     internal static extern Int32 nortavio_DiagEventItem_SectorWarning_toReport(ref Native_NORTAVIO_DiagEventItem_SectorWarning sectorWarning, IntPtr nortavioStringBuffer);
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorWarning_isValid")]
+    [return: MarshalAs(UnmanagedType.I1)]
     internal static extern bool nortavio_DiagEventItem_SectorWarning_isValid(ref Native_NORTAVIO_DiagEventItem_SectorWarning sectorWarning);
     [DllImport("nortavio-c-api", EntryPoint = "nortavio_DiagEventItem_SectorWarning_hfHardware")]
     internal static extern void nortavio_DiagEventItem_SectorWarning_hfHardware(ref Native_NORTAVIO_DiagEventItem_SectorWarning sectorWarning, ref Native_NORTAVIO_FlagState flagState);
