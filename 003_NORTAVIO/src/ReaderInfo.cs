@@ -376,6 +376,7 @@ namespace NORTAVIO
             m_cpuInfo = new CpuInfo(this);
             m_rfStackFw = new RfStackFw(this);
             m_idtFw = new IdtFw(this);
+            m_osFw = new OsFw(this);
             m_rdCfgInfo = new CfgInfo(this, true);
             m_wrCfgInfo = new CfgInfo(this, false);
             m_lanInfo = new LanParam(this, true);
