@@ -43,7 +43,7 @@ namespace NORTAVIO
         public void clear()
         {
             internalSetPasswordParam.m_operation = Operation.Write;
-            internalSetPasswordParam.m_operation = Operation.Write;
+            internalSetPasswordParam.m_privLevel = 0;
         }
     }
 }
