@@ -327,7 +327,7 @@ namespace NORTAVIO
 			if (res < 0) {
 				throw new UnexpectedReturnValueFromNativeMethodException(res, "nortavio_tagEvent_popItem");
 			}
-			if (res == 0)
+			if (res != 0)
 				return null;
 			return new TagEventItem(ref nativeTagEventItem);
 		}

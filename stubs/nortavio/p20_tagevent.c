@@ -21,7 +21,9 @@
 #include <time.h>
 #include <strings.h>
 
-enum { ST_BUSY = 15, ST_NO_DATA = 146 };
+/* popItem answers 0 with an item, and a positive warning (the SDK's SR_wrnTAGEVENTQUEUE_EMPTY) when the queue is
+ * empty */
+enum { ST_BUSY = 15, ST_NO_DATA = 146, WRN_QUEUE_EMPTY = 1 };
 bool p19_enter(char **next, const char *seen, const uint8_t *id, size_t n);
 void p19_blocks(sim_reader *r, sim_tag *t, uint8_t *out, size_t cap, size_t *size, size_t *addr, size_t *bs, size_t *cnt);
 bool p21_active(int handle);
@@ -268,8 +270,9 @@ int32_t nortavio_tagEvent_queueItemCount(int32_t handle, size_t *output)
 
 int32_t nortavio_tagEvent_popItem(int32_t handle, NORTAVIO_TagEventItem *tagEventItemOutput)
 {
-  int rc = 0;
-  TEV_QUEUE(handle, if ((rc = e->qn > 0)) {
+  int rc = WRN_QUEUE_EMPTY;
+  TEV_QUEUE(handle, if (e->qn > 0) {
+    rc = 0;
     memcpy(tagEventItemOutput, e->q, sizeof *tagEventItemOutput);
     memmove(e->q, e->q + sizeof *tagEventItemOutput, --e->qn * sizeof *tagEventItemOutput);
   })
