@@ -201,12 +201,15 @@ namespace NORTAVIO.TagHandler
         internalSystemInfo.m_infoFlags = 0;
         internalSystemInfo.m_dsfId = 0;
         internalSystemInfo.m_idd = null;
+        internalSystemInfo.m_iddSize = System.UIntPtr.Zero;
         internalSystemInfo.m_afi = 0;
         internalSystemInfo.m_blockSize = System.UIntPtr.Zero;
         internalSystemInfo.m_blockCount = System.UIntPtr.Zero;
         internalSystemInfo.m_icReference = 0;
         internalSystemInfo.m_commandList = null;
+        internalSystemInfo.m_commandListSize = System.UIntPtr.Zero;
         internalSystemInfo.m_cryptoSuiteIds = null;
+        internalSystemInfo.m_cryptoSuiteIdsSize = System.UIntPtr.Zero;
       }
       public string iddToHexString()
       {
