@@ -83,7 +83,7 @@ namespace NORTAVIO.TagHandler
                           DataBuffer oldKey,
                           DataBuffer newKey)
     {
-      return NativeMethods.nortavio_TagHandler_ThIso14443_4_NXP_MifareDesfire_SoftCrypto_changeKey(m_desfireTh.internalTagHandlerSafeHandle.Ptr, applicationId, readerKeyIndex, desFireKeyNo, keyNoToBeChanged, aesNewKeyVersion, oldKey.handle, newKey.handle);
+      return NativeMethods.nortavio_TagHandler_ThIso14443_4_NXP_MifareDesfire_SoftCrypto_changeKey(m_desfireTh.internalTagHandlerSafeHandle.Ptr, applicationId, readerKeyIndex, desFireKeyNo, keyNoToBeChanged, aesNewKeyVersion, oldKey?.handle ?? new DataBufferSafeHandle(), newKey.handle);
     }
 
     /// <summary>
