@@ -2,8 +2,8 @@
  * Wraps one native extension module built on top of a ReaderModule and hands out the Funit and
  * Pdevice wrappers that talk through it. The constructor creates the native module and registers
  * this object with the reader module via pairModule. It then builds both wrappers with the same
- * integer handle, so they share the native module without owning it. Dispose or the finalizer
- * unpairs and destroys the native module once, guarded by a non-zero handle.
+ * integer handle, so they share the native module without owning it. Dispose unpairs and
+ * destroys the native module once, guarded by a non-zero handle; the finalizer only destroys it.
  */
 using System;
 using NORTAVIO.Internal;
@@ -121,10 +121,10 @@ namespace NORTAVIO.FunctionUnit
 		{
 			if (m_extModuleHandle != 0)
 			{
-				// we only unpair if this object itself is not disposed. if it has been
-				// disposed, the reader module is not available anymore.
-				m_readerModule.unpairModule(this);
-				Dispose();
+				// the reader module may already be finalized, so only the native
+				// module is destroyed here.
+				NativeMethods.nortavio_FunctionUnit_destroyExtensionModule(m_extModuleHandle);
+				m_extModuleHandle = 0;
 			}
 		}
 
