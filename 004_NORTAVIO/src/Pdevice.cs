@@ -306,7 +306,7 @@ namespace NORTAVIO
             /// </summary>
             public override int GetHashCode()
             {
-                return (int)internalPdeviceElementSafeHandle.Ptr;
+                return internalPdeviceElementSafeHandle.Ptr.GetHashCode();
             }
 
             public PdeviceAddress address()
