@@ -102,6 +102,11 @@ namespace ProductionProgrammer.Models.DaliHandling
         {
             SearchOutput.LogWhisper("DaliHandler: OnWorkerCompleted_Search.", LogTopic.DaliInterfaces);
 
+            if (e.Error != null)
+            {
+                SearchOutput.LogShout("Searching for DALI Interfaces failed: " + e.Error.Message, LogTopic.DaliInterfaces);
+            }
+
             ViewModel_Interfaces.Instance.OnAvailableInterfaceDevicesChanged(DaliBusAccess.DaliInterfaceDevices);
 
             if (OnSearchCompleted != null)
