@@ -101,6 +101,7 @@ namespace ProductionProgrammer.Models.FileHandling
                     StreamWriter.Close();
                 }
                 catch { }
+                StreamWriter = null;
             }
         }
         ~FileStreamerBase()
