@@ -53,6 +53,11 @@ namespace ProductionProgrammer.Models.ScriptExecution
         private static void OnWorkerCompleted_Script(object? sender, RunWorkerCompletedEventArgs e)
         {
             Worker.RunWorkerCompleted -= OnWorkerCompleted_Script;
+            if (e.Error != null)
+            {
+                ScriptOutput.DidFailExecutionOfLastScript = true;
+                ScriptOutput.LogShout("The script could not be run: " + e.Error.Message, LogTopic.ScriptExecution);
+            }
             OnScriptCompleted!.Invoke();
         }
         #endregion
