@@ -64,7 +64,12 @@ namespace ProductionProgrammer.ViewModels
 
         public HotkeyCommand()
         {
-            KeyboardInput.OnKeyPressEvent += OnKeyDown;
+            WeakReference<HotkeyCommand> weakThis = new WeakReference<HotkeyCommand>(this);
+            KeyboardInput.OnKeyPressEvent += (key, modifierKeys, systemKey) =>
+            {
+                if (weakThis.TryGetTarget(out HotkeyCommand? target))
+                    target.OnKeyDown(key, modifierKeys, systemKey);
+            };
         }
 
         ~HotkeyCommand()
@@ -163,7 +168,15 @@ namespace ProductionProgrammer.ViewModels
 
             try
             {
-                List<HotkeyCommand>? hotkeyCommandList = JsonConvert.DeserializeObject<List<HotkeyCommand>>(hotkeyJson);
+                List<HotkeyCommand>? hotkeyCommandList = JsonConvert.DeserializeObject<List<HotkeyCommand>>(hotkeyJson,
+                    new JsonSerializerSettings
+                    {
+                        Error = (sender, args) =>
+                        {
+                            if (Equals(args.ErrorContext.Member, nameof(HotkeyCommand.CommandAsString)))
+                                args.ErrorContext.Handled = true;
+                        }
+                    });
                 if (hotkeyCommandList is null)
                 {
                     Console.WriteLine("hotkeyCommandList == null.");
@@ -172,6 +185,8 @@ namespace ProductionProgrammer.ViewModels
 
                 foreach (HotkeyCommand hotkeyItem in hotkeyCommandList)
                 {
+                    if (hotkeyItem.Command is null)
+                        continue;
                     HotkeyCommands.Add(hotkeyItem);
                 }
                 Console.WriteLine("Hotkeys loaded.");
