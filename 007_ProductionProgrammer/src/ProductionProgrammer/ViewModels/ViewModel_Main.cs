@@ -106,7 +106,9 @@ namespace ProductionProgrammer.ViewModels
             if (AskUser_DidTheyChangeTheirMind()) return;
 
             ActiveMenu = SubMenu.Home;
-            SwitchToScriptSelection();
+            ViewModel_DeviceSelection.IsActive = false;
+            ViewModel_Work.StopScript();
+            ActiveView = SubView.ScriptSelection;
         }
 
         private void SwitchToSettingsMenu()
