@@ -19,6 +19,15 @@ namespace ProductionProgrammer.Views.Parts
         {
             InitializeComponent();
             this.Loaded += OnLoaded;
+            this.Unloaded += OnUnloaded;
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            if (progressTracker_vm != null)
+            {
+                progressTracker_vm.PropertyChanged -= ViewModel_PropertyChanged;
+            }
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e)
@@ -27,6 +36,7 @@ namespace ProductionProgrammer.Views.Parts
                 && ((ViewModel_Main)this.DataContext).ViewModel_Work != null)
             {
                 progressTracker_vm = ((ViewModel_Main)this.DataContext).ViewModel_Work.ScriptOutput.Progress;
+                progressTracker_vm.PropertyChanged -= ViewModel_PropertyChanged;
                 progressTracker_vm.PropertyChanged += ViewModel_PropertyChanged;
             }
             PaintSteps(0, 0);
