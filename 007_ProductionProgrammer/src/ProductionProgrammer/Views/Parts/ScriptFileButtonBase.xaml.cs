@@ -64,7 +64,7 @@ namespace ProductionProgrammer.Views.Parts
                     vm.SwitchToWorkTabCommand.Execute(FullPath);
             }
             else
-                throw new Exception("DataContext is not " + nameof(ViewModel_Main) + ". DataContext is " + DataContext.GetType().Name);
+                throw new Exception("DataContext is not " + nameof(ViewModel_Main) + ". DataContext is " + (DataContext?.GetType().Name ?? "null"));
         }
     }
 }
