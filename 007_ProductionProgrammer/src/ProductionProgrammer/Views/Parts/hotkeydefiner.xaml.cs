@@ -32,10 +32,19 @@ namespace ProductionProgrammer.Views.Parts
             InitializeComponent();
             UpdateUI();
             Loaded += OnLoaded;
+            Unloaded += OnUnloaded;
+        }
+
+        private void OnUnloaded(object sender, RoutedEventArgs e)
+        {
+            ViewModel_Main.Instance.ViewModel_HotkeySettings.PropertyChanged -= OnPropertyChanged;
+            ViewModel_Main.Instance.PropertyChanged -= OnPropertyChanged;
         }
 
         private void OnLoaded(object sender, RoutedEventArgs e)
         {
+            ViewModel_Main.Instance.ViewModel_HotkeySettings.PropertyChanged -= OnPropertyChanged;
+            ViewModel_Main.Instance.PropertyChanged -= OnPropertyChanged;
             ViewModel_Main.Instance.ViewModel_HotkeySettings.PropertyChanged += OnPropertyChanged;
             ViewModel_Main.Instance.PropertyChanged += OnPropertyChanged;
 
@@ -125,7 +134,7 @@ namespace ProductionProgrammer.Views.Parts
 
             StopRecording();
 
-            HotkeyCommand.SetHotKey(key, modifiers, systemKey);
+            HotkeyCommand?.SetHotKey(key, modifiers, systemKey);
         }
     }
 }
