@@ -26,7 +26,7 @@ namespace ProductionProgrammer.Views.Parts
             {
                 TextBlock_NoDriver.Visibility = Visibility.Visible;
                 TextBlock_HasDriver.Visibility = Visibility.Hidden;
-                Button_InstallDrivers.IsEnabled = false;
+                Button_InstallDrivers.IsEnabled = true;
             }
         }
 
