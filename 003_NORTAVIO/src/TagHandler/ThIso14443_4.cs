@@ -187,7 +187,7 @@ namespace NORTAVIO.TagHandler
 
         public int changeKey(byte keyNoToBeChanged, byte aesNewKeyVersion, DataBuffer oldKey, DataBuffer newKey)
         {
-            return NativeMethods.nortavio_TagHandler_ThIso14443_4_NXP_MifareDesfire_FlexSoftCrypto_changeKey(m_desfireTh.internalTagHandlerSafeHandle.Ptr, keyNoToBeChanged, aesNewKeyVersion, oldKey.handle, newKey.handle);
+            return NativeMethods.nortavio_TagHandler_ThIso14443_4_NXP_MifareDesfire_FlexSoftCrypto_changeKey(m_desfireTh.internalTagHandlerSafeHandle.Ptr, keyNoToBeChanged, aesNewKeyVersion, oldKey?.handle ?? new DataBufferSafeHandle(), newKey.handle);
         }
 
         public int getKeyVersion(byte desFireKeyNo, DataBuffer responseData)
