@@ -64,6 +64,8 @@ namespace NORTAVIO
             internalConnector.m_usbDeviceId = 0;
             internalConnector.m_tcpIpAddress = "";
             internalConnector.m_tcpPort = 10001;
+            internalConnector.m_tcpConnectTimeout = 0;
+            internalConnector.m_tlsPskIdentity = null;
             internalConnector.m_bluetoothLeMacAddress = "";
             internalConnector.m_postConnectDelay = 0;
             internalConnector.m_receiveTimeout = 5000;

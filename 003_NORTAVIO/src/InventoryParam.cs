@@ -63,6 +63,7 @@ namespace NORTAVIO
         {
             this.internalInventoryParam.m_mode = 0;
             this.internalInventoryParam.m_antennas = 0;
+            this.internalInventoryParam.m_responseTime = 0;
             this.internalInventoryParam.m_trList[0] = 0;
             this.internalInventoryParam.m_trList[1] = 0;
             this.internalInventoryParam.m_trListSize = (UIntPtr) 0;
