@@ -84,6 +84,17 @@ namespace ProductionProgrammer.Tests
             Assert.Equal(0x12, DaliBusAccess.ReadMemoryBank(device, 5, 1, 3));
             Assert.Equal(0x00, DaliBusAccess.ReadMemoryBank(device, 5, 1, 4));
             Assert.Equal(0x34, DaliBusAccess.ReadMemoryBank(device, 5, 1, 9));
+
+            // Each interface has a bus of its own: the second's DTRs are sent, though they hold the first's values.
+            const string gear = "gear 5\nbank 1 0a 00 00 00\n";
+            Bus("interface 1024 20 1 on\n" + gear + "interface 1025 20 2 on\n" + gear);
+            DaliBusAccess.SearchInterfaceDevices();
+            foreach (DaliInterfaceDevice each in new[] { At(1024), At(1025) })
+            {
+                each.Open();
+                each.EnableWriteMemory();
+                Assert.Equal(DaliConstants.LockByteKey, each.WriteCell(1, DaliConstants.LockByteLocation, DaliConstants.LockByteKey));
+            }
         }
 
         [Fact]
@@ -161,6 +172,10 @@ namespace ProductionProgrammer.Tests
             device.Close();
             Assert.Throws<Exception>(() => device.Off());
             Assert.Equal(-4, DaliBusAccess.SendData(device, 0xFF, 0x91));
+
+            File.WriteAllText(busFile, "interface 1024 20 1 on\ngear -\n");
+            Assert.Equal(-3, device.Open());
+            Assert.Throws<Exception>(() => device.Off());
         }
     }
 }

@@ -18,7 +18,7 @@ public class NortavioReaderTests2
 {
   private const string Field =
     "reader conn=tcp ip=192.168.10.5 port=10001 id=0x2002 type=LRU500i_BD mac=00:1C:9B:00:00:02 name=R1 dialin=20002 " +
-    "rfcFw.majVer=3 ioCap.noOfInputs=2 customerLocation=Hall2 diagStatus.flagsA=0x21 fwStatus.statusText=ok " +
+    "rfcFw.majVer=3 rfcFw.configId=0x01020304 osFw.majFwOsVer=4 ioCap.noOfInputs=2 customerLocation=Hall2 diagStatus.flagsA=0x21 fwStatus.statusText=ok " +
     "diagflags=eeprom1,rtc,batteryLow,hfNoise\n" +
     "reader conn=usb id=0x1001 type=CPR30_XX name=R2 password=secret\n" +
     "tag type=Iso15693 uid=E004010812345678\n" +
@@ -169,6 +169,8 @@ public class NortavioReaderTests2
     Assert.Equal(ReaderType.LRU500i_BD, id.readerType());
     Assert.Equal("00002002", id.deviceIdToHexString());
     Assert.Equal(3, id.majVer());
+    ConfigId config = id.configId();
+    Assert.Equal((1, 2, 3, 4), (config.layoutId(), config.customId(), config.versionHigh(), config.versionLow()));
     Assert.Equal("Hall2", id.customerLocation());
     Assert.True(id.dateTime().isValid());
 
@@ -177,6 +179,7 @@ public class NortavioReaderTests2
     Assert.Equal(ReaderType.LRU500i_BD, info.readerType());
     Assert.Equal(0x2002u, info.deviceId());
     Assert.Equal(2, info.ioCap().noOfInputs());
+    Assert.Equal((byte)4, info.osFw().majFwOsVer());
     Assert.Equal("192.168.10.5", info.lanInfo().ipAddressV4().toString());
     Assert.Equal("00:1C:9B:00:00:02", info.lanInfo().mac().toString());
     Assert.False(info.wlanInfo().isIpAddressValid());

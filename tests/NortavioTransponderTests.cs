@@ -201,6 +201,8 @@ public class NortavioTransponderTests
     Assert.Equal(0, flex.getFileSettings(0, 2, rsp));
     Assert.Equal("0200E0EE00000000E80300000000000001", rsp.toHexString());
     Assert.Equal(0, desfire.lastErrorSource());
+    // The key that authenticated is changed without its old value.
+    Assert.Equal(0, soft.changeKey(0x123456, 0, 0, 0, 0, null, Hex("00112233445566778899AABBCCDDEEFF")));
   }
 
   [Fact]

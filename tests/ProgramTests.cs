@@ -116,6 +116,10 @@ namespace ProductionProgrammer.Tests
         [Fact]
         public void P6_AThrowingScriptFailsAndAStoppedOneIsAborted()
         {
+            RunAsTheWorkViewDoes(DaliScript("return true;"));
+            Assert.True(output.DidFailExecutionOfLastScript);
+            Assert.Contains(screen, line => line.Contains("DALI Interface Device is null"));
+
             SelectInterfaceWithOneGear();
             RunAsTheWorkViewDoes(DaliScript("throw new System.InvalidOperationException(\"gear broken\");"));
             Assert.True(output.DidFailExecutionOfLastScript);
@@ -159,6 +163,9 @@ namespace ProductionProgrammer.Tests
             Assert.EndsWith(";42;1.5;gear;", data[1]);
             Assert.Equal("free text", data[2]);
             Assert.Equal("the result", File.ReadAllText(Path.Combine(folder, "result.txt")));
+
+            output.DataFile_AddData(7);
+            Assert.Contains(Directory.GetFiles(folder, "*.csv").SelectMany(File.ReadAllLines), line => line.EndsWith(";7;"));
         }
 
         [Fact]
