@@ -52,6 +52,7 @@ namespace ProductionProgrammer.Views
             {
                 return;
             }
+            ViewModel_FileHandler.Instance.PropertyChanged -= ViewModel_PropertyChanged;
             ViewModel_FileHandler.Instance.PropertyChanged += ViewModel_PropertyChanged;
             UpdateScriptFilePanels();
         }
