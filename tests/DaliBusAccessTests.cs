@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ProductionProgrammer.Tests
 {
-    /// <summary>002 on stubs/DaliBusAccess, whose bus comes from the file named by DALI_BUS_FILE.</summary>
+    /// <summary>De.Rallenia.Dali.DaliBusAccessLibrary on stubs/DaliBusAccess, whose bus comes from the file named by DALI_BUS_FILE.</summary>
     [Collection("DaliBus")]
     public class DaliBusAccessTests : IDisposable
     {

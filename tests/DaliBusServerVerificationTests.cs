@@ -7,7 +7,7 @@ using Xunit;
 
 namespace ProductionProgrammer.Tests
 {
-    /// <summary>001 in its example examples/BusServerCheck, built for net48 and run under Mono and Xvfb.</summary>
+    /// <summary>DaliBusServerVerification in its example examples/BusServerCheck, built for net48 and run under Mono and Xvfb.</summary>
     public class DaliBusServerVerificationTests
     {
         [Fact]

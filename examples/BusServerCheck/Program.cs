@@ -1,5 +1,5 @@
-// Keeps the DALI bus server running as the program does: starts it (001's check at start), ends it,
-// has it started again (001's check before an interface search), then ends it, printing each process id.
+// Keeps the DALI bus server running as the program does: starts it (DaliBusServerVerification's check at start), ends it,
+// has it started again (its check before an interface search), then ends it, printing each process id.
 using System;
 using System.Diagnostics;
 using System.Linq;

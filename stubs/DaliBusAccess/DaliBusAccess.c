@@ -1,7 +1,7 @@
 /*
  * Stand-in for DaliBusAccess.dll, the DALI interface maker's driver library, which talks to its bus
- * server (DaliBusServer.exe). Written from its one caller, 002 (De.Rallenia.Dali.DaliBusAccessLibrary):
- * the nine entry points it imports, each as 002 calls it. Built into libDaliBusAccess.so (Makefile).
+ * server (DaliBusServer.exe). Written from its one caller, De.Rallenia.Dali.DaliBusAccessLibrary:
+ * the nine entry points it imports, each as that library calls it. Built into libDaliBusAccess.so (Makefile).
  *
  * A simulated bus: interfaces on ports, and on each interface's bus the control gear with their
  * DTR0/DTR1/DTR2, level, write enable and memory banks. What is there comes from the plain text file

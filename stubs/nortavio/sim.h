@@ -1,5 +1,5 @@
 /* sim.h: shared by the C stand-in of the NFC/RFID reader SDK's three native libraries, libnortavio-c-api.so,
- * libnortavio-funit-c-api.so and libnortavio-service-c-api.so, which the NORTAVIO wrapper (003/004/005) imports.
+ * libnortavio-funit-c-api.so and libnortavio-service-c-api.so, which the NORTAVIO wrapper imports.
  * It holds the C mirrors of the structs the wrapper marshals (StructPack 8 is gcc's natural layout, so no
  * pragmas; each size is checked against the wrapper's), the model of the simulated field (readers and
  * transponders from the field file, see field.c), reader modules, tag handlers, containers and the helpers that
