@@ -375,7 +375,7 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
       }
       // Send-twice is a flag bit for the single native call, not a second call. Address and extra
       // arguments are zero because the address byte already travels inside the frame as msb.
-      uint flags = sendTwice ? DaliConstants.BDF_SENDTWICE : (uint)0; 
+      uint flags = sendTwice ? DaliConstants.BDF_SENDTWICE : 0; 
       return SendBusData(Convert.ToUInt32(device.Handle), busCommand, dataToSend, flags, 0, 0, 0);
     }
 

@@ -75,7 +75,7 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary {
 
         public static class Msb_Byte {
           /// <summary>
-          /// WriteCell sends 199, the value of WriteMemoryLocation, as a literal high byte.
+          /// WriteCell sends WriteMemoryLocation (199) as the high byte.
           /// </summary>
           public const byte WriteMemoryLocation = 0xc7;
           public const byte WriteMemoryLocation_NoReply = 0xc9;

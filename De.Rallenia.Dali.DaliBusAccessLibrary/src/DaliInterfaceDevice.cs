@@ -95,7 +95,7 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
       debugString = "IsExactlyOneControlGearConnected():";
       // 0xFF in the high byte broadcasts, and 0x91 is QueryControlGearPresent, sent together as
       // one 16-bit frame.
-      int answer = DaliBusAccess.SendData(this, 0xff, 0x91, false, 16);
+      int answer = DaliBusAccess.SendData(this, DaliConstants.Msb_Byte.Broadcast, DaliConstants.Lsb_Byte.QueryControlGearPresent, false, 16);
       string friendlyAnswer = DaliBusAccess.TranslateDaliAnswer(answer);
 
       // Every negative answer returns false: -2, -3 and -4 take this branch, other negative codes
@@ -125,15 +125,15 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
     /// Sends deviceAddress in the high byte and 0x81 in the low byte with the send-twice flag, e.g.
     /// 0xFF81 for broadcast.
     /// </summary>
-    public void EnableWriteMemory(byte deviceAddress = 0xff)
+    public void EnableWriteMemory(byte deviceAddress = DaliConstants.Msb_Byte.Broadcast)
     {
       // The command is sent twice to be sure it is accepted
       DaliBusAccess.SendData(this, deviceAddress, DaliConstants.Lsb_Byte.EnableWriteMemory, sendTwice: true, bit: 16);
 
     }
     /// <summary>
-    /// Writes one memory cell: DTR0 gets the cell and DTR1 the bank, then 199 (0xC7, the value of
-    /// Msb_Byte.WriteMemoryLocation) is sent with the data byte. The tracker then advances DTR0, so
+    /// Writes one memory cell: DTR0 gets the cell and DTR1 the bank, then Msb_Byte.WriteMemoryLocation
+    /// (199, 0xC7) is sent with the data byte. The tracker then advances DTR0, so
     /// writing cells 3 and then 4 of the same bank sends DTR0 only once.
     /// </summary>
     public int WriteCell(byte memoryBankNr, byte cellNr, byte data, bool isDali1 = false)
@@ -141,10 +141,10 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
       SetDTR(DTR0: cellNr, DTR1: memoryBankNr, DTR2: null);
 			if (isDali1)
       {
-        EnableWriteMemory(0xff);
+        EnableWriteMemory(DaliConstants.Msb_Byte.Broadcast);
       }
 
-      int answer = DaliBusAccess.SendData(this, 199, data, false, 16);
+      int answer = DaliBusAccess.SendData(this, DaliConstants.Msb_Byte.WriteMemoryLocation, data, false, 16);
       // OnReadOrWrite needs DTR0 to be tracked, which SetDTR has just ensured; a result below -2
       // clears the tracker instead.
       SimpleDtrTracker.OnReadOrWrite(answer);

@@ -72,8 +72,8 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
         // the call; the native import is declared [In, Out], so the native side's changes come
         // back in it.
         byte[] cmdBufferUsb = new byte[255];
-        cmdBufferUsb[0] = (byte)64;
-        cmdBufferUsb[1] = (byte)0xFF;
+        cmdBufferUsb[0] = 64;
+        cmdBufferUsb[1] = 0xFF;
 
         int answer = DaliBusAccess.SendGenericData(InterfaceDevice.Handle, cmdBufferUsb, 2);
 
@@ -162,9 +162,9 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
       {
         tempDebugString += "    DaliInterfaceDevice.Type == DD_DALIUSB\n";
         byte[] cmdBufferUsb = new byte[255];
-        cmdBufferUsb[0] = (byte)64;
+        cmdBufferUsb[0] = 64;
         // A second byte of 1 requests on; PowerSupplyOff sends 0.
-        cmdBufferUsb[1] = (byte)1;
+        cmdBufferUsb[1] = 1;
         answer = DaliBusAccess.SendGenericData(InterfaceDevice.Handle, cmdBufferUsb, 2);
       }
       else
@@ -225,8 +225,8 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
       else if (InterfaceDevice.Type == DaliConstants.DD_DALIUSB)
       {
         byte[] cmdBufferUsb = new byte[255];
-        cmdBufferUsb[0] = (byte)64;
-        cmdBufferUsb[1] = (byte)0;
+        cmdBufferUsb[0] = 64;
+        cmdBufferUsb[1] = 0;
         answer = DaliBusAccess.SendGenericData(InterfaceDevice.Handle, cmdBufferUsb, 2);
       }
       else

@@ -14,7 +14,7 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
     public static byte? DTR1 = null;
     public static byte? OnReadOrWrite(int resultOfOperation)
     {
-      if (resultOfOperation < (int)-2)
+      if (resultOfOperation < -2)
       {
         // error is somehow not like intended, so aussume we do not know what is going on in the transceiver
         // undertainty mandates Reset:
@@ -24,8 +24,7 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
       }
       else
       {
-        byte temp =  SimpleDtrTracker.IncrementDTR0();
-        return temp;
+        return SimpleDtrTracker.IncrementDTR0();
       }
     }
 
@@ -37,7 +36,7 @@ namespace De.Rallenia.Dali.DaliBusAccessLibrary
       }
       if (DTR0 < 0xff)
       {
-        DTR0 = (byte)((byte)DTR0 + (byte)1);
+        DTR0 = (byte)(DTR0 + 1);
       }
       return (byte)DTR0;
     }
