@@ -58,15 +58,15 @@ namespace DaliBusServerVerification
 
 		private static void StartNewInstanceOfServer()
 		{
-			string text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DaliBusServer.exe");
-			if (!File.Exists(text))
+			string serverPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DaliBusServer.exe");
+			if (!File.Exists(serverPath))
 			{
-				MessageBox.Show("Did not find DaliBusServer.exe in " + text + ".");
-				throw new FileNotFoundException("DaliBusServer.exe not found in " + text, text);
+				MessageBox.Show("Did not find DaliBusServer.exe in " + serverPath + ".");
+				throw new FileNotFoundException("DaliBusServer.exe not found in " + serverPath, serverPath);
 			}
 			Process.Start(new ProcessStartInfo
 			{
-				FileName = text,
+				FileName = serverPath,
 				UseShellExecute = true
 			});
 			for (int i = 0; i < 1000; i += 100)
@@ -104,11 +104,11 @@ namespace DaliBusServerVerification
 		private static void KillAllInstancesOfServer()
 		{
 			Process[] processesByName = Process.GetProcessesByName(processName);
-			for (int num = processesByName.Length - 1; num >= 0; num--)
+			for (int i = processesByName.Length - 1; i >= 0; i--)
 			{
-				processesByName[num].Kill();
-				processesByName[num].WaitForExit();
-				processesByName[num].Dispose();
+				processesByName[i].Kill();
+				processesByName[i].WaitForExit();
+				processesByName[i].Dispose();
 			}
 		}
 
