@@ -758,12 +758,12 @@ namespace NORTAVIO
 		/// Returns the current number of items within the queue.
 		/// </summary>
 		public UInt64 queueItemCount() {
-			UIntPtr num = UIntPtr.Zero;
-			Int32 retVal = NativeMethods.nortavio_diagnostic_queueItemCount(readerHandle, out num);
+			UIntPtr itemCount = UIntPtr.Zero;
+			Int32 retVal = NativeMethods.nortavio_diagnostic_queueItemCount(readerHandle, out itemCount);
 			if(retVal != 0) {
 				throw new UnexpectedReturnValueFromNativeMethodException(retVal, "nortavio_diagnostic_queueItemCount");
 			}
-			return num.ToUInt64();
+			return itemCount.ToUInt64();
 		}
 	}
 }

@@ -56,10 +56,7 @@ namespace NORTAVIO
 
         public int getInput(out uint input)
         {
-            uint tmp = 0;
-            int ret = NativeMethods.nortavio_io_getInput(this.readerHandle, out tmp);
-            input = tmp;
-            return ret;
+            return NativeMethods.nortavio_io_getInput(this.readerHandle, out input);
         }
 
         public void clearInQueue()
