@@ -14,7 +14,7 @@ internal class Peers : IConnectListener
 }
 
 [Collection("NortavioField")]
-public class NortavioReaderTests2
+public class NortavioConnectedReaderTests
 {
   private const string Field =
     "reader conn=tcp ip=192.168.10.5 port=10001 id=0x2002 type=LRU500i_BD mac=00:1C:9B:00:00:02 name=R1 dialin=20002 " +
