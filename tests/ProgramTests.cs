@@ -166,6 +166,11 @@ namespace ProductionProgrammer.Tests
 
             output.DataFile_AddData(7);
             Assert.Contains(Directory.GetFiles(folder, "*.csv").SelectMany(File.ReadAllLines), line => line.EndsWith(";7;"));
+
+            string newFolder = Directory.CreateTempSubdirectory("output").FullName;
+            ViewModel_FileHandler.Instance.OutputFolder = newFolder;
+            output.DataFile_AddData(8);
+            Assert.EndsWith(";8;", File.ReadAllLines(Directory.GetFiles(newFolder, "*.csv").Single())[1]);
         }
 
         [Fact]
